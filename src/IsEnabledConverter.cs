@@ -1,0 +1,34 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Data;
+
+namespace TELVILIA
+{
+    /// <summary>
+    /// Logical OR over the bound values, and no values gives false. Every value must be a bool, or
+    /// the cast throws.
+    /// </summary>
+    public class IsEnabledConverter : IMultiValueConverter
+    {
+        public object Convert(object[] values, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            foreach (var value in values)
+            {
+                if ((bool)value)
+                    return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// 没有使用
+        /// </summary>
+
+        public object[] ConvertBack(object value, Type[] targetTypes, object parameter, System.Globalization.CultureInfo culture)
+        {
+
+            throw new NotSupportedException();
+        }
+    }
+}
