@@ -1,5 +1,3 @@
-using Aspose.Words;
-using SEER_DBM_JC4.UserCustomSet;
 using System;
 using System.Linq;
 using System.Collections.ObjectModel;
@@ -107,7 +105,7 @@ namespace TELVILIA {
                 for (int j = 0; j <= Count; j++) {
                     if (j > 0) {
                         if (JiaXieList[j] - JiaXieList[j - 1] <= 0) {
-                            var custommessage = new EvMessageBox(string.Format("第{0}级的加载值需不小于第{1}级的加载值，请重新输入自定义加载第{0}级或第{1}级的加载值！", j + 1, j), MessageBoxButton.OK);
+                            var custommessage = new EvMessageBox(string.Format("第{0}级的加载值需不小于第{1}级的加载值，请重新输入自定义加载第{0}级或第{1}级的加载值！", j + 1, j), 0);
                             custommessage.ShowDialog();
                             return false;
                         }
@@ -127,7 +125,7 @@ namespace TELVILIA {
                 for (int j = 0; j <= Count; j++) {
                     if (j > 0) {
                         if (JiaXieList[j] - JiaXieList[j - 1] >= 0) {
-                            var custommessage = new EvMessageBox(string.Format("第{0}级的卸载值需不大于第{1}级的卸载值，请重新输入自定义卸载第{0}级或第{1}级的卸载值！", j + 1, j), MessageBoxButton.OK);
+                            var custommessage = new EvMessageBox(string.Format("第{0}级的卸载值需不大于第{1}级的卸载值，请重新输入自定义卸载第{0}级或第{1}级的卸载值！", j + 1, j), 0);
                             custommessage.ShowDialog();
                             return false;
                         }

@@ -8,7 +8,6 @@ using System.IO;
 using System.Windows.Controls;
 using Microsoft.Win32;
 using System.Windows.Documents;
-using TELVILIA.Ex_Function;
 
 namespace TELVILIA
 {
@@ -392,7 +391,7 @@ namespace TELVILIA
                 fs.Write(buffer, 0, buffer.Length);
                 fs.Close();
                 // The undo history restarts from the state just saved.
-                curProInfo.m_dataUndo = new Ex_Function.Data_Undo();
+                curProInfo.m_dataUndo = new Data_Undo();
             }
             catch (Exception eee)
             {

@@ -9,12 +9,8 @@ using System.Windows.Controls;
 using System.Windows;
 using System.Windows.Documents;
 
-using Aspose.Words;
 
 using Microsoft.Win32;
-using Aspose.Cells;
-using Xceed.Wpf.Toolkit.PropertyGrid;
-using Xceed.Wpf.Toolkit.PropertyGrid.Attributes;
 
 namespace TELVILIA
 {

@@ -1,6 +1,4 @@
 using Aspose.Cells;
-using Aspose.Cells.Charts;
-using TELVILIA.page;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

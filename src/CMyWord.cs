@@ -8,7 +8,6 @@ using System.Diagnostics;
 using Aspose.Words.Drawing;
 using Aspose.Words.Tables;
 using Aspose.Words.Layout;
-using TELVILIA.PrintPageXML;
 
 namespace TELVILIA
 {
@@ -697,7 +696,7 @@ namespace TELVILIA
                     catch (Exception ex)
                     {
                         EvMessageBox evMessageBox = new EvMessageBox("导出报吿失败，请关闭目标文件或修改报吿文件名称!" + ex.Message,
-                            JzTypes.EvMessageBoxType.OK);
+                            0);
                         evMessageBox.ShowDialog();
                     }
 

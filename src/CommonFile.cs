@@ -691,7 +691,7 @@ namespace TELVILIA
             {
                 // A failed write shows a modal box before returning false, so this must run on the
                 // UI thread.
-                EvMessageBox emb = new EvMessageBox("各数据位置！" + e.Message, EvMessageBox.enumButton.OK);
+                EvMessageBox emb = new EvMessageBox("各数据位置！" + e.Message, 0);
                 emb.ShowDialog();
                 result = false;
             }

@@ -28,14 +28,14 @@ namespace TELVILIA
             if (txtModelName.Text == "" || txtModelName.Text == "通用格式"
                 || txtModelName.Text == "详细表头格式" || txtModelName.Text == "自定义")
             {
-                EvMessageBox messageBox = new EvMessageBox("模式名称为空或不合法！");
+                EvMessageBox messageBox = new EvMessageBox("模式名称为空或不合法！", 0);
                 messageBox.ShowDialog();
                 return;
             }
             if (tableHeader.HeaderTypeList != null
                 && tableHeader.HeaderTypeList.Contains(txtModelName.Text.ToString()))
             {
-                EvMessageBox messageBox = new EvMessageBox("模式名称已存在！是否替换同名模式？", EvMessageBoxIcon.Warning);
+                EvMessageBox messageBox = new EvMessageBox("模式名称已存在！是否替换同名模式？", 1);
                 // The dialog closes only when the user agrees to replace. IsNewModel is then
                 // false. On any other answer the dialog stays open so another name can be entered.
                 if (messageBox.ShowDialog() == true)

@@ -6,7 +6,6 @@ using System.Windows.Documents;
 using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using System.Windows.Controls;
-using TELVILIA.Utils;
 
 namespace TELVILIA
 {
@@ -335,13 +334,13 @@ namespace TELVILIA
             // name.
             if (currentTable.Where(v => v.IsChecked == true).ToList().Count() == 0)//全部没勾选
             {
-                EvMessageBox messageBox = new EvMessageBox("您表头包含的选项少于1，请重新勾选！");
+                EvMessageBox messageBox = new EvMessageBox("您表头包含的选项少于1，请重新勾选！", 0);
                 messageBox.ShowDialog();
                 return false;
             }
             if (currentTable.Where(v => v.IsChecked == true && v.EditName == "").ToList().Count() > 0)
             {
-                EvMessageBox messageBox = new EvMessageBox("存在空表头！");
+                EvMessageBox messageBox = new EvMessageBox("存在空表头！", 0);
                 messageBox.ShowDialog();
                 return false;
             }
@@ -356,7 +355,7 @@ namespace TELVILIA
             {
                 if (repeatList.Contains(item.TagIndex) && item.IsChecked == true)
                 {
-                    EvMessageBox messageBox = new EvMessageBox("注意，您定义的表头里面有重复，您是否继续？", EvMessageBoxIcon.Warning);
+                    EvMessageBox messageBox = new EvMessageBox("注意，您定义的表头里面有重复，您是否继续？", 1);
                     if (messageBox.ShowDialog() == true)
                     {
                         return messageBox.isYes;

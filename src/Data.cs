@@ -4,9 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
-using TELVILIA.Chart;
 using System.Windows;
-using TELVILIA.PileImage;
 using System.Windows.Controls;
 using System.Windows.Media.Effects;
 

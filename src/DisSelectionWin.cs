@@ -1,4 +1,3 @@
-using SEER_DBM_JC4.UserCustomSet;
 using System;
 using System.Collections.Generic;
 using System.Windows;

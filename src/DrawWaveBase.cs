@@ -1618,7 +1618,7 @@ namespace TELVILIA
             }
             catch (Exception)
             {
-                EvMessageBox mb = new EvMessageBox("绘制坐标失败，数据错误!", EvMessageBox.enumButtons.Ok);
+                EvMessageBox mb = new EvMessageBox("绘制坐标失败，数据错误!", 0);
                 mb.ShowDialog();
             }
         }
@@ -2322,7 +2322,7 @@ namespace TELVILIA
             }
             catch (Exception)
             {
-                EvMessageBox mb = new EvMessageBox("绘制曲线失败，数据错误!", EvMessageBox.enumButtons.Ok);
+                EvMessageBox mb = new EvMessageBox("绘制曲线失败，数据错误!", 0);
                 mb.ShowDialog();
             }
         }

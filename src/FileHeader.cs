@@ -105,7 +105,7 @@ namespace TELVILIA
             }
             catch (Exception ex)
             {
-                EvMessageBox dlg = new EvMessageBox("文件头！" + ex.Message);
+                EvMessageBox dlg = new EvMessageBox("文件头！" + ex.Message, 0);
                 dlg.ShowDialog();
                 bRet = false;
             }

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Text;
 using System.Windows;
 using System.ComponentModel;
-using QuantNetLib.UI;
 
 namespace TELVILIA
 {

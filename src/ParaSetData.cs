@@ -720,7 +720,7 @@ namespace TELVILIA
             }
             catch (Exception ex)
             {
-                EvMessageBox message = new EvMessageBox("试验数据设置错误！" + ex.Message, (int)EvMessageBoxButtons.OK);
+                EvMessageBox message = new EvMessageBox("试验数据设置错误！" + ex.Message, 0);
                 message.ShowDialog();
                 bWrite = false;
             }

@@ -366,7 +366,7 @@ namespace TELVILIA
             }
             catch (Exception ex)
             {
-                EvMessageBox dlg = new EvMessageBox("试验相关参数！" + ex.Message);
+                EvMessageBox dlg = new EvMessageBox("试验相关参数！" + ex.Message, 0);
                 dlg.ShowDialog();
                 bRet = false;
             }

@@ -249,7 +249,7 @@ namespace TELVILIA
             }
             catch (Exception ex)
             {
-                EvMessageBox dlg = new EvMessageBox("上传相关参数！" + ex.Message);
+                EvMessageBox dlg = new EvMessageBox("上传相关参数！" + ex.Message, 0);
                 dlg.ShowDialog();
                 bRet = false;
             }

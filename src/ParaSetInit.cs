@@ -400,7 +400,7 @@ namespace TELVILIA
 
                 // Unlike the read methods, a failure here shows a message box, so this must run on
                 // the UI thread.
-                EvMessageBox box = new EvMessageBox("初始数据错误！" + ex.Message, EvMessageBoxButtons.OK);
+                EvMessageBox box = new EvMessageBox("初始数据错误！" + ex.Message, 0);
                 box.ShowDialog();
                 flag = false;
             }

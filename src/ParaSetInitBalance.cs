@@ -346,7 +346,7 @@ namespace TELVILIA
             catch (Exception ex)
             {
 
-                EvMessageBox box = new EvMessageBox("自平衡参数错误！" + ex.Message, EvMessageBoxButtons.OK);
+                EvMessageBox box = new EvMessageBox("自平衡参数错误！" + ex.Message, 0);
                 box.ShowDialog();
                 flag = false;
             }

@@ -566,7 +566,7 @@ namespace TELVILIA
             {
                 // A failure shows a dialog and returns false. The buffer and offset keep whatever
                 // was written before the exception.
-                EvMessageBox emg = new EvMessageBox("位移传感器参数！" + ex.Message);
+                EvMessageBox emg = new EvMessageBox("位移传感器参数！" + ex.Message, 0);
                 emg.ShowDialog();
                 bRet = false;
             }
@@ -822,14 +822,14 @@ namespace TELVILIA
                 }
                 else
                 {
-                    EvMessageBox emg = new EvMessageBox("必须有一个向上位移或向下位移通道！");
+                    EvMessageBox emg = new EvMessageBox("必须有一个向上位移或向下位移通道！", 0);
                     emg.ShowDialog();
                     return false;
                 }
             }
             else if (top > 4)
             {
-                EvMessageBox emg = new EvMessageBox("桩顶通道数量不能超过4个！");
+                EvMessageBox emg = new EvMessageBox("桩顶通道数量不能超过4个！", 0);
                 emg.ShowDialog();
                 return false;
             }

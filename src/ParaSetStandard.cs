@@ -885,8 +885,8 @@ namespace TELVILIA
                     // timings read from the file are kept as stored.
                     if ( this.IsImportStandard )
                     {
-                        List<CExpGuifans> exps = App.FileProject.Exps;
-                        if (this.m_proInfo.m_ParaSetInit.ExpType >= exps.Count)
+                        List<CExp> exps = App.FileProject.Exps;
+                        if (this.m_proInfo.m_ParaSetInit.ExpType < exps.Count)
                         {
                             CExpGuiFan CurGuifan = exps[this.m_proInfo.m_ParaSetInit.ExpType].m_GuiFan[this.Standard];
                             this.GetStandardInfo(this.m_proInfo.m_TestType, CurGuifan, this.TestMethod);
@@ -1184,7 +1184,7 @@ namespace TELVILIA
             }
             catch ( Exception e )
             {
-                EvMessageBox msg = new EvMessageBox(strTemp + "试验规范参数错误！" + e.Message, EvMessageBox.enumMBType.MB_CONFIRM);
+                EvMessageBox msg = new EvMessageBox(strTemp + "试验规范参数错误！" + e.Message, 0);
                 msg.ShowDialog();
                 isSave = false;
             }

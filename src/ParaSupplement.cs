@@ -192,7 +192,7 @@ namespace TELVILIA
             {
                 // On failure a message is shown and false is returned. Bytes already written to
                 // the buffer stay there.
-                var eMessageBox = new EvMessageBox("补充信息！" + ex.Message);
+                var eMessageBox = new EvMessageBox("补充信息！" + ex.Message, 0);
                 eMessageBox.ShowDialog();
                 flag = false;
             }

@@ -1,4 +1,3 @@
-using TELVILIA.value_struct;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -20,6 +19,13 @@ namespace TELVILIA {
     /// numerals, WPF text measuring, reflection-based property lookup and unit conversion.
     /// </summary>
     public class ShareElement {
+        /// <summary>
+        /// DateTimeToStr 的格式：dateTime 为日期加到秒
+        /// </summary>
+        public static class stateTime {
+            public const int dateTime = 1;
+        }
+
         /// <summary>
         /// 检查控件或其子控件中是否有验证错误存在
         /// </summary>

@@ -6,7 +6,6 @@ using System.IO;
 using System.Xml;
 using System.Xml.Linq;
 using System.Windows;
-using TELVILIA.DataOption;
 
 namespace TELVILIA
 {

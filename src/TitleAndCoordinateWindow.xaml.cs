@@ -179,21 +179,21 @@ namespace TELVILIA
             bool flag = int.TryParse(txtTitleHeight.Text, out i);
             if (!flag)
             {
-                EvMessageBox message = new EvMessageBox("曲线标题的字体大小输入的格式不正确！");
+                EvMessageBox message = new EvMessageBox("曲线标题的字体大小输入的格式不正确！", 0);
                 message.ShowDialog();
                 return false;
             }
             flag = int.TryParse(txtScaleFontHeight.Text, out i);
             if (!flag)
             {
-                EvMessageBox message = new EvMessageBox("坐标刻度值的字体大小输入的格式不正确！");
+                EvMessageBox message = new EvMessageBox("坐标刻度值的字体大小输入的格式不正确！", 0);
                 message.ShowDialog();
                 return false;
             }
             flag = int.TryParse(txtGridNums.Text, out i);
             if (!flag)
             {
-                EvMessageBox message = new EvMessageBox("网格线密度输入的格式不正确！");
+                EvMessageBox message = new EvMessageBox("网格线密度输入的格式不正确！", 0);
                 message.ShowDialog();
                 return false;
             }
@@ -201,7 +201,7 @@ namespace TELVILIA
             flag =  float.TryParse(txtScaleLineWidth.Text, out f);
             if (!flag)
             {
-                EvMessageBox message = new EvMessageBox("坐标线粗细输入的格式不正确！");
+                EvMessageBox message = new EvMessageBox("坐标线粗细输入的格式不正确！", 0);
                 message.ShowDialog();
                 return false;
             }

@@ -127,19 +127,19 @@ namespace TELVILIA
             float value = 0f;
             if(!float.TryParse(this.txtJiaWidth.Text, out value))
             {
-                EvMessageBox box = new EvMessageBox("加载曲线粗细输入的格式不正确！", EvMessageBoxShowType.Ok);
+                EvMessageBox box = new EvMessageBox("加载曲线粗细输入的格式不正确！", 0);
                 box.ShowDialog();
                 return false;
             }
             if (!float.TryParse(this.txtXieWidth.Text, out value))
             {
-                EvMessageBox box = new EvMessageBox("卸载曲线粗细输入的格式不正确！", EvMessageBoxShowType.Ok);
+                EvMessageBox box = new EvMessageBox("卸载曲线粗细输入的格式不正确！", 0);
                 box.ShowDialog();
                 return false;
             }
             if (!float.TryParse(this.txtPointWidth.Text, out value))
             {
-                EvMessageBox box = new EvMessageBox("数据点直径输入的格式不正确！", EvMessageBoxShowType.Ok);
+                EvMessageBox box = new EvMessageBox("数据点直径输入的格式不正确！", 0);
                 box.ShowDialog();
                 return false;
             }

@@ -100,14 +100,14 @@ namespace TELVILIA
             int value = 0;
             if (!Int32.TryParse(this.txtMarkFontHeight.Text, out value))
             {
-                EvMessageBox box = new EvMessageBox("标记字符的字体大小输入的格式不正确！", EvMessageBoxShowType.Ok);
+                EvMessageBox box = new EvMessageBox("标记字符的字体大小输入的格式不正确！", 0);
                 box.ShowDialog();
                 return false;
             }
             float fvalue = 0f;
             if (!float.TryParse(this.txtMarkLineWidth.Text, out fvalue))
             {
-                EvMessageBox box = new EvMessageBox("标记线的粗细输入的格式不正确！", EvMessageBoxShowType.Ok);
+                EvMessageBox box = new EvMessageBox("标记线的粗细输入的格式不正确！", 0);
                 box.ShowDialog();
                 return false;
             }

@@ -68,7 +68,7 @@ namespace TELVILIA.Print
             // rejected here. An empty Start passes and then fails on the null start.
             if (this.Start.SelectedIndex > this.End.SelectedIndex)
             {
-                EvMessageBox box = new EvMessageBox("请选择正确的控载区间!",EvMessageBoxButton.OK);
+                EvMessageBox box = new EvMessageBox("请选择正确的控载区间!",0);
                 box.ShowDialog();
                 return;
             }
