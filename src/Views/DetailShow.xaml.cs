@@ -1,6 +1,3 @@
-using TELVILIA.Config;
-using TELVILIA.Models;
-using TELVILIA.Utility;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -23,9 +20,9 @@ namespace TELVILIA.Views
 
         private CDataShow dataShow;// 存储数据
 
-        private List<Models.sTableItem> tableHeaders;// 存储表头
+        private List<sTableItem> tableHeaders;// 存储表头
 
-        private Models.sTableItem[] ColHeaders;// 单元格存储的数据形式
+        private sTableItem[] ColHeaders;// 单元格存储的数据形式
 
         private int ChanCount = 1;
 
@@ -107,7 +104,7 @@ namespace TELVILIA.Views
                 this.tableHeaders = this.m_proInfo.m_data.DetailHeaders;
                 this.ChanCount = this.m_proInfo.m_data.detailChanCount;
                 this.ColWidth = (int)((this.Width - BarWidth) / this.ChanCount);
-                this.ColHeaders = new Models.sTableItem[this.ChanCount];
+                this.ColHeaders = new sTableItem[this.ChanCount];
                 // Every cell is unmerged first so merges from a previous layout cannot overlap the
                 // new header and stage merges.
                 for (int i = 0; i < this.sheet.Rows; i++)
@@ -253,7 +250,7 @@ namespace TELVILIA.Views
                 // Accepts H:M: or H:M:S with one or two digits each, e.g. "9:5:" or "12:12:10".
                 if (!Regex.IsMatch(editData, @"^(?<hour>\d{1,2}):(?<minute>\d{1,2}):((?<second>\d{1,2}))?$"))
                 {
-                    EvMessageBox msg = new EvMessageBox("请输入正确的时间格式，例如:12:12:10!", EvHelper.MessageShowType.OnlyOk);
+                    EvMessageBox msg = new EvMessageBox("请输入正确的时间格式，例如:12:12:10!", 0);
                     msg.ShowDialog();
                     this.sheet.Cells[this.rowSelectedIndex + 2, this.colSelectedIndex].Data = b;
                     return;
@@ -451,7 +448,7 @@ namespace TELVILIA.Views
             cm.IsOpen = true;
         }
 
-        private void OnRevoke(object sender, RoutedEventArgs e)
+        internal void OnRevoke(object sender, RoutedEventArgs e)
         {
             if (this.m_proInfo.m_dataUndo.Operation.Count == 0)
             {
@@ -461,7 +458,7 @@ namespace TELVILIA.Views
             this.dataShow.InitTable(this.m_proInfo, true, RefreshStyle.RefreshAll);
         }
 
-        private bool CanRevoke()
+        internal bool CanRevoke()
         {
             if (App.AppFile.ProInfos.Count > 0 && this.m_proInfo.m_dataUndo.Operation.Count > 0)
             {
@@ -470,32 +467,32 @@ namespace TELVILIA.Views
             return false;
         }
 
-        private void OnInsertRowBeforeThisRow(object sender, RoutedEventArgs e)
+        internal void OnInsertRowBeforeThisRow(object sender, RoutedEventArgs e)
         {
             this.OperateType(0, "请选择插入点！");
         }
 
-        private void OnInsertRowAfterThisRow(object sender, RoutedEventArgs e)
+        internal void OnInsertRowAfterThisRow(object sender, RoutedEventArgs e)
         {
             this.OperateType(1, "请选择插入点！");
         }
 
-        private void OnDeleteRow(object sender, RoutedEventArgs e)
+        internal void OnDeleteRow(object sender, RoutedEventArgs e)
         {
             this.OperateType(2, "请选择要删除的行！");
         }
 
-        private void OnInsertLevelBeforeThisLevel(object sender, RoutedEventArgs e)
+        internal void OnInsertLevelBeforeThisLevel(object sender, RoutedEventArgs e)
         {
             this.OperateType(3, "请选择插入点！");
         }
 
-        private void OnInsertLevelAfterThisLevel(object sender, RoutedEventArgs e)
+        internal void OnInsertLevelAfterThisLevel(object sender, RoutedEventArgs e)
         {
             this.OperateType(4, "请选择插入点！");
         }
 
-        private void OnDeleteLevel(object sender, RoutedEventArgs e)
+        internal void OnDeleteLevel(object sender, RoutedEventArgs e)
         {
             this.OperateType(5, "请选择要删除的一级！");
         }
@@ -508,7 +505,7 @@ namespace TELVILIA.Views
         {
             if (this.rowSelectedIndex < 0)
             {
-                EvMessageBox msg = new EvMessageBox(strMsg, EvHelper.MessageShowType.OnlyOk);
+                EvMessageBox msg = new EvMessageBox(strMsg, 0);
                 msg.ShowDialog();
                 return;
             }
@@ -544,14 +541,14 @@ namespace TELVILIA.Views
             {
                 this.m_proInfo.m_data.DeleteLevel(this.rowSelectedIndex, CurveSource.Detail);
             }
-            this.dataShow.InitTable(this.m_proInfo, isReset: true, RefreshStyle.RefreshAll);
+            this.dataShow.InitTable(this.m_proInfo, RefreshTable: true, RefreshStyle.RefreshAll);
         }
 
-        private void OnMultiplyAllLater(object sender, RoutedEventArgs e)
+        internal void OnMultiplyAllLater(object sender, RoutedEventArgs e)
         {
             if (this.rowSelectedIndex < 0)
             {
-                EvMessageBox msg = new EvMessageBox("请选择乘入点！", EvHelper.MessageShowType.OnlyOk);
+                EvMessageBox msg = new EvMessageBox("请选择乘入点！", 0);
                 msg.ShowDialog();
                 return;
             }
@@ -562,7 +559,7 @@ namespace TELVILIA.Views
         {
             if (!strFlag.Contains("Load") && !strFlag.Contains("DisArray"))
             {
-                EvMessageBox msg = new EvMessageBox("该列不可执行\"以后全乘\"操作！", EvHelper.MessageShowType.OnlyOk);
+                EvMessageBox msg = new EvMessageBox("该列不可执行\"以后全乘\"操作！", 0);
                 msg.ShowDialog();
                 return;
             }
@@ -582,17 +579,17 @@ namespace TELVILIA.Views
             }
         }
 
-        private void OnAddAllLater(object sender, RoutedEventArgs e)
+        internal void OnAddAllLater(object sender, RoutedEventArgs e)
         {
             if (this.rowSelectedIndex < 0)
             {
-                EvMessageBox msg = new EvMessageBox("请选择加入点！", EvHelper.MessageShowType.OnlyOk);
+                EvMessageBox msg = new EvMessageBox("请选择加入点！", 0);
                 msg.ShowDialog();
                 return;
             }
             if (!SelectFlag.Contains("Load") && !SelectFlag.Contains("DisArray") && !SelectFlag.Contains("Obversion"))
             {
-                EvMessageBox msg = new EvMessageBox("该列不可执行\"以后全加\"操作！", EvHelper.MessageShowType.OnlyOk);
+                EvMessageBox msg = new EvMessageBox("该列不可执行\"以后全加\"操作！", 0);
                 msg.ShowDialog();
                 return;
             }
@@ -607,7 +604,7 @@ namespace TELVILIA.Views
             {
                 if (this.m_proInfo.m_horizontalSpecification == HorizontalSpecification.Cycle)
                 {
-                    EvMessageBox msg = new EvMessageBox("该列不可执行\"以后全加\"操作！", EvHelper.MessageShowType.OnlyOk);
+                    EvMessageBox msg = new EvMessageBox("该列不可执行\"以后全加\"操作！", 0);
                     msg.ShowDialog();
                     return;
                 }
@@ -628,13 +625,13 @@ namespace TELVILIA.Views
             }
         }
 
-        private void OnPressureCalibration(object sender, RoutedEventArgs e)
+        internal void OnPressureCalibration(object sender, RoutedEventArgs e)
         {
             this.m_proInfo.m_data.PressureCalibration();
             this.dataShow.InitTable(this.m_proInfo, false, RefreshStyle.RefreshAll);
         }
 
-        private void OnDisplacementInversion(object sender, RoutedEventArgs e)
+        internal void OnDisplacementInversion(object sender, RoutedEventArgs e)
         {
             // The undo snapshot is taken before isReverse is toggled so undo restores the prior
             // sign.
@@ -644,7 +641,7 @@ namespace TELVILIA.Views
             this.dataShow.InitTable(this.m_proInfo, false, RefreshStyle.RefreshAll);
         }
 
-        private void OnCurveTranslation(object sender, RoutedEventArgs e)
+        internal void OnCurveTranslation(object sender, RoutedEventArgs e)
         {
             EditValuePopWin blockMEd = new EditValuePopWin();
             blockMEd.SetValue(2, 0f);
@@ -661,22 +658,22 @@ namespace TELVILIA.Views
             }
         }
 
-        private bool CanAddUninstallData()
+        internal bool CanAddUninstallData()
         {
             return App.AppFile.IsOpen && this.m_proInfo.m_data.M_struct.Count > 0 && this.m_proInfo.m_data.JudgeAddXieZai();
         }
 
-        private void OnAddUninstallData(object sender, RoutedEventArgs e)
+        internal void OnAddUninstallData(object sender, RoutedEventArgs e)
         {
             this.m_proInfo.m_data.AddUninstallData();
-            this.dataShow.InitTable(this.m_proInfo, isReset: true, RefreshStyle.RefreshAll);
+            this.dataShow.InitTable(this.m_proInfo, RefreshTable: true, RefreshStyle.RefreshAll);
         }
 
-        private void OnStartBuild(object sender, RoutedEventArgs e)
+        internal void OnStartBuild(object sender, RoutedEventArgs e)
         {
             HandleMenual handleMenual = new HandleMenual();
             handleMenual.Doit();
-            this.dataShow.InitTable(this.m_proInfo, isReset: true, RefreshStyle.RefreshAll);
+            this.dataShow.InitTable(this.m_proInfo, RefreshTable: true, RefreshStyle.RefreshAll);
         }
         private void OnSizeChange(object sender, SizeChangedEventArgs e)
         {
