@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Input;
 
 namespace TELVILIA {
     /// <summary>
@@ -177,33 +175,6 @@ namespace TELVILIA {
         private void ShowMessage(string text) {
             EvMessageBox msgbox = new EvMessageBox(text, 0);
             msgbox.ShowDialog();
-        }
-        #endregion
-
-        #region 输入限制
-        /// <summary>
-        /// 输入整数值
-        /// </summary>
-        private void IntInput(object sender, TextCompositionEventArgs e) {
-            Regex re = new Regex(@"^\d+$");
-            e.Handled = !re.IsMatch(e.Text);
-        }
-
-        /// <summary>
-        /// 输入浮点数值
-        /// </summary>
-        private void FloatInput(object sender, TextCompositionEventArgs e) {
-            TextBox textBox = sender as TextBox;
-            //特殊处理.
-            if (e.Text == "." && textBox.Text.IndexOf(".") >= 0) {
-                int index = textBox.Text.IndexOf(".");
-                textBox.SelectionStart = index + 1;
-                e.Handled = true;
-            }
-            else {
-                Regex re = new Regex(@"^[.][0-9]+$|^[0-9]*[.]{0,1}[0-9]*$");
-                e.Handled = !re.IsMatch(e.Text);
-            }
         }
         #endregion
     }
