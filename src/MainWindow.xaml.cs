@@ -336,7 +336,6 @@ namespace TELVILIA
             CProjectInfo proInfo = App.AppFile.curProInfo;
             proInfo.IsExpand = parameter != null ? Convert.ToInt32(parameter) : (proInfo.IsExpand + 1) % 3;
             CurrentShow().Expand();
-            CurrentShow().InitTable(proInfo, true, RefreshStyle.RefreshGraph);
         }
 
         private void OnShowLogTab()
