@@ -163,18 +163,15 @@ namespace TELVILIA
                         // file leaves the previous current file in place.
                         curProInfo = tmpProInfo;
                         tmpProInfo.m_data.Pretreatment();
-                        App.PrintPageInfo.TableHeaderModel.GetModelInfo(tmpProInfo);
-                        // The stored sensor state is discarded. A channel counts as active exactly
-                        // when it is marked used, for all 16 channels.
-                        for (int i = 0; i < 16; i++)
+                        // A file saved before its first reading gets the initial data, as after
+                        // the parameter wizard.
+                        if (tmpProInfo.m_data.M_struct.Count == 0)
                         {
-                            tmpProInfo.m_ParaSetSensor.SensorState[i] = false;
-                            if (tmpProInfo.m_ParaSetSensor.SensorUsed[i])
-                            {
-                                tmpProInfo.m_ParaSetSensor.SensorState[i] = true;
-                            }
+                            tmpProInfo.m_data.GetInitData();
                         }
+                        InitProInfo(tmpProInfo);
                         ProInfos.Add(tmpProInfo);
+                        SaveIni(tmpProInfo);
                     }
 
                     IsOpen = true;
@@ -182,6 +179,24 @@ namespace TELVILIA
             }
 
             return retVal;
+        }
+
+        /// <summary>
+        /// 新加入的工程（打开的文件或手动记录）：表头模板与各通道状态
+        /// </summary>
+        public void InitProInfo(CProjectInfo proInfo)
+        {
+            App.PrintPageInfo.TableHeaderModel.GetModelInfo(proInfo);
+            // The stored sensor state is discarded. A channel counts as active exactly
+            // when it is marked used, for all 16 channels.
+            for (int i = 0; i < 16; i++)
+            {
+                proInfo.m_ParaSetSensor.SensorState[i] = false;
+                if (proInfo.m_ParaSetSensor.SensorUsed[i])
+                {
+                    proInfo.m_ParaSetSensor.SensorState[i] = true;
+                }
+            }
         }
 
         public bool SaveCommand()//保存

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.IO.Packaging;
 using System.Windows;
@@ -215,6 +216,22 @@ namespace TELVILIA
             ChangeMenu();
         }
 
+        /// <summary>
+        /// 退出前逐个关闭页签（各自提示保存）；有页签留下时不退出
+        /// </summary>
+        protected override void OnClosing(CancelEventArgs e)
+        {
+            ItemCollection tabs = myMainView.tab_Main.Items;
+            while (tabs.Count > 0 && !e.Cancel)
+            {
+                UCTabItemWithClose tab = (UCTabItemWithClose)tabs[tabs.Count - 1];
+                tab.IsSelected = true;
+                tab.CloseTab();
+                e.Cancel = tabs.Contains(tab);
+            }
+            base.OnClosing(e);
+        }
+
         private void OnFileSwitch()
         {
             TabControl tabs = myMainView.tab_Main;
@@ -239,6 +256,7 @@ namespace TELVILIA
                 return;
             }
             proInfo.m_data.GetInitData();
+            App.AppFile.InitProInfo(proInfo);
             App.AppFile.IsOpen = true;
             AddTab();
         }
@@ -407,6 +425,7 @@ namespace TELVILIA
             dlg.FileName = App.AppFile.curProInfo.m_ParaSetInit.PileNo + "日志";
             if (dlg.ShowDialog(this) == true)
             {
+                File.WriteAllText(dlg.FileName, string.Empty);
                 foreach (Log_Struct log in App.AppFile.curProInfo.m_FileData.M_Log)
                 {
                     App.AppFile.AppendFile(dlg.FileName, string.Format(" {0}\t{1}\t{2}\t{3}", log.Time, log.Content, log.OrgData, log.NewData));

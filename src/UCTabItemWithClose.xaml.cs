@@ -31,6 +31,8 @@ namespace TELVILIA
 
         private void btn_Close_Click(object sender, RoutedEventArgs e)
         {
+            // CloseTab works on the current file: make this tab's file current first.
+            IsSelected = true;
             CloseTab();
         }
 
