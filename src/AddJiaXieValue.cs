@@ -85,6 +85,9 @@ namespace TELVILIA {
         /// 确定
         /// </summary>
         private void BtnConfirm_Click(object sender, RoutedEventArgs e) {
+            if (!JudgeValue()) {
+                return;
+            }
             // Setting DialogResult closes the window, and ShowDialog returns true.
             this.DialogResult = true;
         }
