@@ -50,9 +50,10 @@ namespace TELVILIA
     public enum HorizontalSpecification { Cycle, MaintenanceLoad, Other }
 
     /// <summary>
-    /// 位移表的方向（名字写入并读出 INI）。
+    /// 位移表的方向（名字写入并读出 INI）。Other 为 0（不用的表，CMyWord 按 0 跳过），
+    /// Up、Down 与 SensorType 的 0、1 同序，Top 为 3（wavepanel 的自重度模板）。
     /// </summary>
-    public enum DataDirection { Down, Up, Top, Other }
+    public enum DataDirection { Other, Up, Down, Top }
 
     /// <summary>
     /// 曲线数据的来源。
