@@ -110,7 +110,7 @@ namespace TELVILIA
             Bind(CustomCommands.ExportExcelCommand, e => OnExportExcel(), HasReadings);
             Bind(CustomCommands.OutPreMinuteCommand, e => OnOutPreMinute(), () => HasFile() && App.AppFile.curProInfo.m_FileData.M_FileDataStructTemp.Count > 0);
             Bind(CustomCommands.ExportLogCommand, e => OnExportLog(), HasFile);
-            Bind(CustomCommands.PrintPreCommand, e => ShowXps(ExportXps(), "打印预览"), HasReadings);
+            Bind(CustomCommands.PrintPreCommand, e => ShowXps(ExportXps(App.AppFile.curProInfo), "打印预览"), HasReadings);
             Bind(CustomCommands.PrintCommand, e => OnPrint(), HasReadings);
             Bind(CustomCommands.PrintPartChartCommand, e => ShowXps(PrintChart(e.Parameter == null ? 0 : Convert.ToInt32(e.Parameter)), "打印曲线"), HasReadings);
             Bind(CustomCommands.PrintTestReportCommand, e => ShowXps(PrintChart(3), "打印试验汇总表"), HasReadings);
@@ -433,10 +433,13 @@ namespace TELVILIA
             }
         }
 
-        private MemoryStream ExportXps()
+        /// <summary>
+        /// 整份报告的 XPS（打印预览、打印，以及打印设置窗口的预览）
+        /// </summary>
+        internal MemoryStream ExportXps(CProjectInfo proInfo)
         {
             MemoryStream ms = new MemoryStream();
-            new CMyWord().DoExportXps(ref ms, App.AppFile.curProInfo);
+            new CMyWord().DoExportXps(ref ms, proInfo);
             return ms;
         }
 
@@ -455,11 +458,11 @@ namespace TELVILIA
             PrintDialog dlg = new PrintDialog();
             if (dlg.ShowDialog() == true)
             {
-                UseXps(ExportXps(), doc => dlg.PrintDocument(doc.DocumentPaginator, Title));
+                UseXps(ExportXps(App.AppFile.curProInfo), doc => dlg.PrintDocument(doc.DocumentPaginator, Title));
             }
         }
 
-        private void ShowXps(MemoryStream ms, string title)
+        internal void ShowXps(MemoryStream ms, string title)
         {
             UseXps(ms, doc => new Window
             {

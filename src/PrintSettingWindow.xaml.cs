@@ -45,6 +45,24 @@ namespace TELVILIA
         /// </summary>
         private void OnConfirm(object sender, RoutedEventArgs e)
         {
+            if (SubmitPages())
+            {
+                // This project's load point settings are copied to every open project before
+                // saving.
+                for (int i = 0; i < App.AppFile.ProInfos.Count; i++)
+                {
+                    App.AppFile.ProInfos[i].Dot = projectInfo.Dot;
+                }
+                App.PrintStyleJsonIni.WriteJsonIni();
+                DialogResult = true;
+            }
+        }
+
+        /// <summary>
+        /// 各页的设置交给 App.PrintPageInfo；全部通过时返回 true
+        /// </summary>
+        private bool SubmitPages()
+        {
             List<bool> vs = new List<bool>();
             vs.Add(tableHeaderWin.Submit());
             vs.Add(loadDotSetWin.Submit());
@@ -57,21 +75,8 @@ namespace TELVILIA
             vs.Add(paperHeaderFooterWin.Submit());
             vs.Add(curvePartWin.Submit());
             vs.Add(tablePartWin.Submit());
-            if (vs.Count > 0)
-            {
-                int num = (from v in vs where v == false select v).ToList<bool>().Count;
-                if (num <= 0)
-                {
-                    // This project's load point settings are copied to every open project before
-                    // saving.
-                    for (int i = 0; i < App.AppFile.ProInfos.Count; i++)
-                    {
-                        App.AppFile.ProInfos[i].Dot = projectInfo.Dot;
-                    }
-                    App.PrintStyleJsonIni.WriteJsonIni();
-                    DialogResult = true;
-                }
-            }
+            int num = (from v in vs where v == false select v).ToList<bool>().Count;
+            return num <= 0;
         }
 
         private void OnCancel(object sender, RoutedEventArgs e)
@@ -79,9 +84,16 @@ namespace TELVILIA
             DialogResult = false;
         }
 
+        /// <summary>
+        /// 按页上现在的设置预览本文件的报告（不写 OutputSet.ini，不关闭）
+        /// </summary>
         private void OnPreview(object sender, RoutedEventArgs e)
         {
-
+            if (SubmitPages())
+            {
+                MainWindow main = (MainWindow)Owner;
+                main.ShowXps(main.ExportXps(projectInfo), "打印预览");
+            }
         }
 
         /// <summary>
