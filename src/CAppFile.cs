@@ -440,9 +440,8 @@ namespace TELVILIA
             int num, childNum, i;
             byte[] buffer = new byte[180];
             string version = "IXREMEX-JC5A-2.3.0-20130618-2.3.60222BG";
-            // OpenOrCreate does not truncate. Bytes beyond the last write stay when an existing
-            // file is longer.
-            FileStream fs = System.IO.File.Open(strPath, System.IO.FileMode.OpenOrCreate);
+            // FileMode.Create truncates, so an existing longer file leaves no bytes at the end.
+            FileStream fs = System.IO.File.Open(strPath, System.IO.FileMode.Create);
             System.Text.Encoding.GetEncoding("GB2312").GetBytes(version, 0, version.Length, buffer, 0);
             // The version text fills a 40-byte field.
             fs.Write(buffer, 0, 40);
@@ -1103,9 +1102,8 @@ namespace TELVILIA
 
         public int SaveJC6(string strPath)          //另存为JC6文件
         {
-            // OpenOrCreate does not truncate. When an existing file is longer than what is
-            // written, its remaining bytes stay at the end.
-            FileStream fs = System.IO.File.Open(strPath, System.IO.FileMode.OpenOrCreate);
+            // FileMode.Create truncates, so an existing longer file leaves no bytes at the end.
+            FileStream fs = System.IO.File.Open(strPath, System.IO.FileMode.Create);
             int num, i, j;
             byte[] buffer = new byte[180];
             string date = "20210225";
@@ -1775,9 +1773,9 @@ namespace TELVILIA
                 {
                     string[] info;
                     // The first 80 bytes are decoded as GB2312, NULs are turned into spaces, and
-                    // the text is split on '-'. A file shorter than 80 bytes makes GetString
-                    // throw, and OpenFile does not catch that.
-                    info = System.Text.Encoding.GetEncoding("gb2312").GetString(buffer, 0, 80)
+                    // the text is split on '-'. A file shorter than 80 bytes is decoded up to
+                    // its own length.
+                    info = System.Text.Encoding.GetEncoding("gb2312").GetString(buffer, 0, Math.Min(80, buffer.Length))
                         .Replace('\0', ' ').Trim().Split('-');
                     // The JC6 branch needs at least four fields with "JC6" in field 1. Field 3
                     // marks the BasicOld variant.
@@ -1814,7 +1812,7 @@ namespace TELVILIA
                     else
                     {
                         // Legacy files keep their identifier in the first 40 bytes only.
-                        info = System.Text.Encoding.GetEncoding("gb2312").GetString(buffer, 0, 40)
+                        info = System.Text.Encoding.GetEncoding("gb2312").GetString(buffer, 0, Math.Min(40, buffer.Length))
                         .Replace('\0', ' ').Trim().Split('-');
                         // Files tagged by a debug build are announced and keep the Error type.
                         if (info[0].CompareTo("JCIV") == 0 || info[0].CompareTo("jciv") == 0
