@@ -146,9 +146,10 @@ namespace TELVILIA
         /// </summary>
         protected void HeadersFooters(CProjectInfo m_proInfo)
         {
-            // Nothing is written and the page layout is not updated when neither a header nor a
-            // footer is switched on.
-            if (!(App.PrintPageInfo.PaperHeaderFooterModel.IsCheckHead || App.PrintPageInfo.PaperHeaderFooterModel.IsCheckFoot))
+            // Nothing is written and the page layout is not updated when no header, footer, test
+            // line or page number is switched on.
+            if (!(App.PrintPageInfo.PaperHeaderFooterModel.IsCheckHead || App.PrintPageInfo.PaperHeaderFooterModel.IsCheckFoot
+                || App.PrintPageInfo.TablePartModel.IsPrintTest || App.PrintPageInfo.PaperNumModel.PagenumPrintIndex != 0))
             {
                 return;
             }
@@ -195,7 +196,7 @@ namespace TELVILIA
         {
             // The footer is also built when only the test/check line is on, even if the footer
             // text itself is off.
-            if (!(App.PrintPageInfo.TablePartModel.IsPrintTest || App.PrintPageInfo.PaperHeaderFooterModel.IsCheckFoot))//打印试验 打印页脚 
+            if (!(App.PrintPageInfo.TablePartModel.IsPrintTest || App.PrintPageInfo.PaperHeaderFooterModel.IsCheckFoot || App.PrintPageInfo.PaperNumModel.PagenumPrintIndex != 0))//打印试验 打印页脚 
             {
                 return;
             }
@@ -607,9 +608,9 @@ namespace TELVILIA
             //删除临时目录
             DirectoryInfo dir = new DirectoryInfo(strCurvePath);
 
-            // The image directory has to exist here; Delete throws if no curve image was ever
-            // drawn.
-            dir.Delete(true);
+            // The image directory is removed only when a curve image created it.
+            if (dir.Exists)
+                dir.Delete(true);
             builder = null;
             doc = null;
         }
@@ -671,7 +672,8 @@ namespace TELVILIA
                                 OpenCurWord(wordPath);
                                 DirectoryInfo dir = new DirectoryInfo(strCurvePath);
                                 //打开一次就删一次
-                                dir.Delete(true);
+                                if (dir.Exists)
+                                    dir.Delete(true);
                             }
                         }
                         else
@@ -730,7 +732,8 @@ namespace TELVILIA
                     OpenCurWord(wordPath);
                     DirectoryInfo dir = new DirectoryInfo(strCurvePath);
                     //打开一次就删一次
-                    dir.Delete(true);
+                    if (dir.Exists)
+                        dir.Delete(true);
                 }
             }
 
@@ -967,10 +970,10 @@ namespace TELVILIA
                     totalDetailTable.title = StrName + "记录表";
                     //总表头 表头从摘要表转换而来
                     TableInfoModel headerInfo = new TableInfoModel();
-                    if (App.PrintPageInfo.TableHeaderModel.IsStayTheSame)
+                    if (App.PrintPageInfo.TableHeaderModel.IsStayTheSame && totalSummaryTable != null)
                     {
-                        // Keeping the same header copies the summary header, which is null unless
-                        // the summary table was built first in this pass.
+                        // Keeping the same header copies the summary header when the summary
+                        // table was built first in this pass.
                         headerInfo.Copy(totalSummaryTable.headerTable);
 
                     }
@@ -1019,7 +1022,7 @@ namespace TELVILIA
                     totalOriginalTable.title = StrName + "原始表";
                     //总表头 表头从摘要表转换而来
                     TableInfoModel headerInfo = new TableInfoModel();
-                    if (App.PrintPageInfo.TableHeaderModel.IsStayTheSame)
+                    if (App.PrintPageInfo.TableHeaderModel.IsStayTheSame && totalSummaryTable != null)
                     {
                         headerInfo.Copy(totalSummaryTable.headerTable);
 
@@ -1055,7 +1058,7 @@ namespace TELVILIA
 
                 totalCurveTableList = new List<TotalTableFormat>();
                 TableInfoModel headerInfo = new TableInfoModel();
-                if (App.PrintPageInfo.TableHeaderModel.IsStayTheSame)
+                if (App.PrintPageInfo.TableHeaderModel.IsStayTheSame && totalSummaryTable != null)
                 {
                     headerInfo.Copy(totalSummaryTable.headerTable);
 
@@ -2126,9 +2129,9 @@ namespace TELVILIA
             // line, counts as whole lines; for example 8 half-width units over 4 per line gives 2.
             if (sLength / 2f % rowCharCount == 0 || (sLength / 2f - rowCharCount <= 0.5))
             {
-                // For texts shorter than one line this division gives 0, so CalculateTextRow can
-                // return 0.
-                count = sLength / 2 / rowCharCount;
+                // For texts shorter than one line this division gives 0, so at least one row is
+                // counted.
+                count = Math.Max(1, sLength / 2 / rowCharCount);
             }
             else
             {
