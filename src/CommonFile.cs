@@ -66,9 +66,8 @@ namespace TELVILIA
     {
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            // The parsed result is discarded, and the original value is what gets returned.
-            ShareElement.StrToDateTime(value as string);
-            return value;
+            // The parsed result is what gets returned.
+            return ShareElement.StrToDateTime(value as string);
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
