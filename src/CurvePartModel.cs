@@ -40,7 +40,7 @@ namespace TELVILIA
             _printSimpleSummaryTable = others.PrintSimpleSummaryTable;
             _printUnloadSummaryTable = others.PrintUnloadSummaryTable;
             _printPerClassSettlement = others.PrintPerClassSettlement;
-            _printCurveItems = others.PrintCurveItems;
+            _printCurveItems = others.PrintCurveItems == null ? null : (bool[])others.PrintCurveItems.Clone();
             _printLengthWidthRatio = others.PrintLengthWidthRatio;
             _printCurveLayout = others.PrintCurveLayout;
         }
@@ -50,7 +50,7 @@ namespace TELVILIA
             _printSimpleSummaryTable = others.PrintSimpleSummaryTable;
             _printUnloadSummaryTable = others.PrintUnloadSummaryTable;
             _printPerClassSettlement = others.PrintPerClassSettlement;
-            _printCurveItems = others.PrintCurveItems;
+            _printCurveItems = others.PrintCurveItems == null ? null : (bool[])others.PrintCurveItems.Clone();
             _printLengthWidthRatio = others.PrintLengthWidthRatio;
             _printCurveLayout = others.PrintCurveLayout;
         }
