@@ -491,7 +491,7 @@ namespace TELVILIA
                         Value = m_proInfo.arrHeaderValues[index].Value + m_proInfo.arrHeaderValues[index].Unit,
                         IsChecked = true,
                         IsCustom = false,
-                        RowIndex = (currentTable.Count + i) / 3,
+                        RowIndex = this.PageTableRow - 1,
                         ColIndex = (currentTable.Count + i) % 3
                     });
                 }
