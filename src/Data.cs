@@ -1240,10 +1240,10 @@ namespace TELVILIA
            
             for (int i = 0; i < M_struct.Count; i++)
             {
-                // A summary row takes its values from the last reading before each load change and
-                // from the final reading. Reading 0 is excluded, so a zero first level is not
-                // given its own row. Rows are filled in order through index.
-                if ((i > 0 && i < M_struct.Count - 1 && Math.Abs(M_struct[i + 1].Kongzai / Area - M_struct[i].Kongzai / Area) > 0.1) || i == M_struct.Count - 1)
+                // A summary row takes its values from the last reading before each level change
+                // (a control change of more than 1) and from the final reading. Rows are filled
+                // in order through index.
+                if ((i < M_struct.Count - 1 && Math.Abs(M_struct[i + 1].Kongzai - M_struct[i].Kongzai) > 1) || i == M_struct.Count - 1)
                 {
                     Xtable_Struct up = new Xtable_Struct();
                     Xtable_Struct down = new Xtable_Struct();
@@ -2791,11 +2791,11 @@ namespace TELVILIA
                 if (selectLast < M_struct.Count - 1)
                 {
                     M_struct.Insert(selectLast + 1, copyData);
-                    DateTime tmpTime1 = Convert.ToDateTime(M_struct[selectLast].StrTime);
-                    DateTime tmpTime2 = Convert.ToDateTime(M_struct[selectLast + 1].StrTime);
+                    DateTime tmpTime1 = Convert.ToDateTime(M_struct[selectLast + 1].StrTime);
+                    DateTime tmpTime2 = Convert.ToDateTime(M_struct[selectLast + 2].StrTime);
 
-                    // Later readings are shifted by the same amount only when the new time does
-                    // not fall after the existing next reading.
+                    // Later readings are shifted by the same amount only when the new time reaches
+                    // or passes the existing next reading.
                     int seconds = (int)(tmpTime1 - tmpTime2).TotalSeconds;
                     if (seconds >= 0)
                     {
@@ -2818,9 +2818,10 @@ namespace TELVILIA
         /// </summary>
         private void SingleInsertRow(int rowIndex)
         {
-            float tmpKongzai = M_struct[rowIndex].Kongzai;
+            int dataIndex = DetailList[rowIndex].Index;
+            float tmpKongzai = M_struct[dataIndex].Kongzai;
             int levelindex = 0;
-            for (int i = rowIndex; i >= 0; i--)
+            for (int i = dataIndex; i >= 0; i--)
             {
                 if (Math.Abs(M_struct[i].Kongzai - tmpKongzai) > 0.01)
                 {
@@ -2831,7 +2832,7 @@ namespace TELVILIA
             levelindex -= 1;
             // The cap at 19 keeps the index inside interval tables of 20 entries.
             levelindex = levelindex > 19 ? 19 : levelindex;
-            Data_Struct insertData = M_struct[rowIndex];
+            Data_Struct insertData = M_struct[dataIndex];
             Data_Struct copyData = new Data_Struct();
             copyData.Copy(insertData);
             int interval = tmpKongzai <= 0.01 ? M_proInfo.m_ParaSetStandard.UnloadTime[levelindex] : M_proInfo.m_ParaSetStandard.LoadTime[levelindex];
@@ -2849,9 +2850,9 @@ namespace TELVILIA
                 {
                     string[] str = copyData.StrTime.Split(' ');
                     copyData.StrTime = str[0] + " 00:00:00";
-                    if (rowIndex < M_struct.Count - 1)
+                    if (dataIndex < M_struct.Count - 1)
                     {
-                        M_struct.Insert(rowIndex + 1, copyData);
+                        M_struct.Insert(dataIndex + 1, copyData);
                     }
                     else
                     {
@@ -2878,7 +2879,7 @@ namespace TELVILIA
             if (M_proInfo.m_horizontalSpecification != HorizontalSpecification.Cycle || M_proInfo.m_ParaSetStandard.FastLoad == false)
             {
                 int tmp = M_struct.Count - 1;
-                for (int i = rowIndex + 1; i < M_struct.Count; i++)
+                for (int i = index + 1; i < M_struct.Count; i++)
                 {
                     if (Math.Abs(M_struct[i].Kongzai - M_struct[i - 1].Kongzai) > 0.01f)
                     {
@@ -2886,9 +2887,9 @@ namespace TELVILIA
                         break;
                     }
                 }
-                // Each interval from the level's end back to rowIndex + 1 takes the value of the
+                // Each interval from the level's end back to index + 1 takes the value of the
                 // one before it.
-                for (int i = tmp; i > rowIndex; i--)
+                for (int i = tmp; i > index; i--)
                 {
                     M_struct[i].Interval = M_struct[i - 1].Interval;
                 }
@@ -3479,9 +3480,6 @@ namespace TELVILIA
                         {
                             break;
                         }
-                        // The index moves twice per pass, so only every other interval entry is
-                        // added toward the target time.
-                        levelIndexNew++;
                     }
 
                     if(getTime==0)
@@ -3880,12 +3878,12 @@ namespace TELVILIA
         /// </summary>
         public void MultiplyAllLater(float editvalue, int rowIndex, string tagInfo)
         {
-            if (rowIndex >= M_struct.Count)
+            if (rowIndex >= DetailList.Count)
             {
                 return;
             }
             SaveOperation(OperationType.Data);
-            for (int i = rowIndex; i < M_struct.Count; i++)
+            for (int i = DetailList[rowIndex].Index; i < M_struct.Count; i++)
             {
                 if (tagInfo == "Load")
                 {
@@ -3901,13 +3899,13 @@ namespace TELVILIA
         }
         public void AddAllLater(float editvalue, int rowIndex, string propertyValue)
         {
-            if (rowIndex >= M_struct.Count)
+            if (rowIndex >= DetailList.Count)
             {
                 return;
             }
             SaveOperation(OperationType.Data);
             float Area = M_proInfo.m_ParaSetInit.GetArea();
-            for (int i = rowIndex; i < M_struct.Count; i++)
+            for (int i = DetailList[rowIndex].Index; i < M_struct.Count; i++)
             {
                 if (propertyValue == "Load")
                 {
@@ -3929,9 +3927,8 @@ namespace TELVILIA
                 {
                     DateTime tmp = Convert.ToDateTime(M_struct[i].StrTime);
                     tmp = tmp.AddSeconds(editvalue);
-                    // Written back in the default DateTime text format, not the fixed "yyyy-MM-dd
-                    // HH:mm:ss" used elsewhere.
-                    M_struct[i].StrTime = tmp.ToString();
+                    // Written back in the fixed "yyyy-MM-dd HH:mm:ss" format used elsewhere.
+                    M_struct[i].StrTime = tmp.ToString("yyyy-MM-dd HH:mm:ss");
                 }
             }
             ExtractData();

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using TELVILIA;
 using Xunit;
 
@@ -26,5 +28,29 @@ public class ReportTests
         {
             Assert.Equal(i >= 3, (int)sensor.SensorCustom[i] == 0);
         }
+    }
+
+    /// <summary>
+    /// Summary table: each level's row takes the displacement of the level's last reading, from
+    /// the first level on.
+    /// </summary>
+    [Fact]
+    public void EachSummaryRowTakesTheLastReadingOfItsLevel()
+    {
+        CProjectInfo proInfo = new CProjectInfo();
+        proInfo.m_TestType = TestType.HorizontalStaticLoad;
+        Data data = proInfo.m_data;
+        foreach (float load in new float[] { 0, 100, 100, 200, 200 })
+        {
+            data.M_struct.Add(new Data_Struct { Kongzai = load, StrTime = "2024-01-01 08:00:00" });
+        }
+        data.TotalDown = new List<float> { 0, 1, 2, 3, 4 };
+        data.TotalUp = data.TotalTop = data.TimeDown = data.TimeUp = data.TimeTop
+            = data.LevelDown = data.LevelUp = data.LevelTop = new List<float> { 0, 0, 0, 0, 0 };
+        data.ReferenceInfoList = new List<ReferenceInfo>();
+
+        data.FillData();
+
+        Assert.Equal(new float[] { 0, 2, 4 }, data.SummaryList.Select(row => row.DownStruct.fTotal));
     }
 }
