@@ -200,6 +200,7 @@ namespace TELVILIA
         /// <summary>
         /// Raised by every setter, even when the value has not changed.
         /// </summary>
+        [field: NonSerialized]
         public event PropertyChangedEventHandler PropertyChanged;
 
         private void OnPropertyChanged(string propertyName)
