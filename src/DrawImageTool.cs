@@ -114,7 +114,7 @@ namespace TELVILIA
             renderTarget.Lock();
             // Wraps the back buffer the same way as in CreateWriteableBitmap, so drawing lands
             // straight in renderTarget. The white clear covers the background fill.
-            using (System.Drawing.Bitmap btmp = new System.Drawing.Bitmap(ImgWidth, ImgHeigth, renderTarget.BackBufferStride, System.Drawing.Imaging.PixelFormat.Format24bppRgb, renderTarget.BackBuffer))
+            using (System.Drawing.Bitmap btmp = new System.Drawing.Bitmap(ImgWidth, ImgHeigth, renderTarget.BackBufferStride, System.Drawing.Imaging.PixelFormat.Format32bppPArgb, renderTarget.BackBuffer))
             {
                 using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(btmp))
                 {                    
@@ -203,7 +203,7 @@ namespace TELVILIA
             renderTarget.Lock();
             // The GDI+ bitmap wraps the WPF back buffer, so drawing goes straight into
             // renderTarget.
-            using (System.Drawing.Bitmap btmp = new System.Drawing.Bitmap(ImgWidth+1, ImgHeigth, renderTarget.BackBufferStride, System.Drawing.Imaging.PixelFormat.Format24bppRgb, renderTarget.BackBuffer))
+            using (System.Drawing.Bitmap btmp = new System.Drawing.Bitmap(ImgWidth, ImgHeigth, renderTarget.BackBufferStride, System.Drawing.Imaging.PixelFormat.Format32bppPArgb, renderTarget.BackBuffer))
             {
                 btmp.SetResolution(DPIX, DPIY);    
                 using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(btmp))
@@ -218,11 +218,11 @@ namespace TELVILIA
                     double tfigureW =(double) size.Width ;
                     // This runs in the opposite direction to the left ruler: when divisions are
                     // wider than a label, they are split by a power of two. For example, 100 px
-                    // divisions and 40 px labels give a ratio of 2.5, ceil(log2 2.5) = 2, so step
-                    // is 4: 16 divisions of 25 px, each a quarter of the value.
+                    // divisions and 40 px labels give a ratio of 2.5, floor(log2 2.5) = 1, so step
+                    // is 2: 8 divisions of 50 px, each half the value.
                     if (graduationWidth > tfigureW)
                     {
-                        step = (int)(System.Math.Ceiling(Math.Log(graduationWidth / tfigureW, 2.0)));
+                        step = (int)(System.Math.Floor(Math.Log(graduationWidth / tfigureW, 2.0)));
                         step = (int)(Math.Pow(2.0, step * 1.0));
                         graduationCount *= step;                        
                         graduationValue /= step;                        
@@ -621,12 +621,12 @@ namespace TELVILIA
             System.Drawing.Font font = new System.Drawing.Font("SimSun", 9.0f);
             System.Drawing.SizeF size = graphics.MeasureString(strV, font);
             // The 1.5 padding makes splitting need a wider gap than in the public DrawTopRuler.
-            // For example, 100 px divisions and 30 px labels give 100/45 ≈ 2.2, so step is 4.
+            // For example, 100 px divisions and 30 px labels give 100/45 ≈ 2.2, so step is 2.
             double tfigureW = (double)size.Width * 1.5;
             if (graduationWidth > tfigureW)
             {
 
-                step = (int)(System.Math.Ceiling(Math.Log(graduationWidth / tfigureW, 2.0)));
+                step = (int)(System.Math.Floor(Math.Log(graduationWidth / tfigureW, 2.0)));
                 step = (int)(Math.Pow(2.0, step * 1.0));
                 graduationCount *= step;
                 graduationValue /= step;
