@@ -1653,7 +1653,7 @@ namespace TELVILIA
                                 {
                                     // Log grid lines use the same decade formula as the ticks,
                                     // with GridNums lines per decade.
-                                    int nScaleToValue = (int)((Math.Floor(i * 1.0 / GridNums) + Math.Log10((i % GridNums) * GridNums + 1)) * RectAxisData.Height / (m_scaleY));
+                                    int nScaleToValue = (int)((Math.Floor(i * 1.0 / GridNums) + Math.Log10((i % GridNums) * 10 / GridNums + 1)) * RectAxisData.Height / (m_scaleY));
                                     backBufferGraphics.DrawLine(penGrid,
                                     new System.Drawing.PointF(RectAxisData.X, RectAxisData.Y + nScaleToValue),
                                     new System.Drawing.PointF(RectAxisData.X + RectAxisData.Width, RectAxisData.Y + nScaleToValue));
@@ -1679,7 +1679,7 @@ namespace TELVILIA
                         {
                             for (int i = 0; i <= GridNums * m_scaleY; i++)
                             {
-                                int nScaleToValue = (int)((Math.Floor(i * 1.0 / GridNums) + Math.Log10((i % GridNums) * GridNums + 1)) * RectAxisData.Height / (m_scaleY));
+                                int nScaleToValue = (int)((Math.Floor(i * 1.0 / GridNums) + Math.Log10((i % GridNums) * 10 / GridNums + 1)) * RectAxisData.Height / (m_scaleY));
                                 backBufferGraphics.DrawLine(penGrid,
                                 new System.Drawing.PointF(RectAxisData.X, RectAxisData.Y + RectAxisData.Height - nScaleToValue),
                                 new System.Drawing.PointF(RectAxisData.X + RectAxisData.Width, RectAxisData.Y + RectAxisData.Height - nScaleToValue));
@@ -1708,7 +1708,7 @@ namespace TELVILIA
                         {
                             for (int i = 0; i <= GridNums * m_scaleY; i++)
                             {
-                                int nScaleToValue = (int)((Math.Floor(i * 1.0 / GridNums) + Math.Log10((i % GridNums) * GridNums + 1)) * RectAxisData.Height / (m_scaleY * 2));
+                                int nScaleToValue = (int)((Math.Floor(i * 1.0 / GridNums) + Math.Log10((i % GridNums) * 10 / GridNums + 1)) * RectAxisData.Height / (m_scaleY * 2));
                                 backBufferGraphics.DrawLine(penGrid,
                                 new System.Drawing.PointF(RectAxisData.X, RectAxisData.Y + RectAxisData.Height / 2 - nScaleToValue),
                                 new System.Drawing.PointF(RectAxisData.X + RectAxisData.Width, RectAxisData.Y + RectAxisData.Height / 2 - nScaleToValue));
@@ -1752,7 +1752,7 @@ namespace TELVILIA
                             {
                                 for (int i = 0; i <= GridNums * m_scaleX; i++)
                                 {
-                                    int nScaleToValue = (int)((Math.Floor(i * 1.0 / GridNums) + Math.Log10((i % GridNums) * GridNums + 1)) * RectAxisData.Width / ((float)m_scaleX));
+                                    int nScaleToValue = (int)((Math.Floor(i * 1.0 / GridNums) + Math.Log10((i % GridNums) * 10 / GridNums + 1)) * RectAxisData.Width / ((float)m_scaleX));
                                     backBufferGraphics.DrawLine(penGrid,
                                     new System.Drawing.PointF(RectAxisData.X + nScaleToValue, RectAxisData.Y),
                                     new System.Drawing.PointF(RectAxisData.X + nScaleToValue, RectAxisData.Y + RectAxisData.Height));
@@ -2395,8 +2395,12 @@ namespace TELVILIA
                                     break;
                                 }
                             }
-                            // nIndex stays -1 when no reading reaches the mark load, and the
-                            // reading at that index is still used below.
+                            // nIndex stays -1 when no reading reaches the mark load, and such
+                            // a mark is not drawn.
+                            if (nIndex < 0)
+                            {
+                                continue;
+                            }
                             if (nIndex > 0)
                             {
                                 dot = m_WaveData.m_Down[nIndex - 1];
@@ -3513,6 +3517,12 @@ namespace TELVILIA
                                 nTime1 += M_proInfo.m_ParaSetStandard.UnloadTime[j];
                             }
                             nTime += (loadTime + nTime1);
+                            // The group's first point sits at the end of its loading time and the
+                            // later points at the group's end time.
+                            for (int k = M_WaveHorizontalHty.m_Down.Count - nCount; k < M_WaveHorizontalHty.m_Down.Count; k++)
+                            {
+                                M_WaveHorizontalHty.m_Down[k].fTime = k == M_WaveHorizontalHty.m_Down.Count - nCount ? nTime - nTime1 : nTime;
+                            }
                             HorizontalHtyList.Add(new HorizontalHty
                             {
                                 time = nTime,
@@ -3565,6 +3575,11 @@ namespace TELVILIA
                     {
                         if (M_WaveHorizontalHty.m_Down[i].fImageX < 0.1)
                         {
+                            // A first reading at zero load has no point to replace and no ratio.
+                            if (M_WaveHorizontalHYH.m_Down.Count == 0)
+                            {
+                                continue;
+                            }
                             // A return to zero load replaces the previous point instead of adding
                             // one.
                             M_WaveHorizontalHYH.m_Down.RemoveAt(M_WaveHorizontalHYH.m_Down.Count - 1);
@@ -3665,12 +3680,13 @@ namespace TELVILIA
                             M_WavelgQ.m_Down.Add(M_WaveQs.m_Down[i2]);
                             i2++;
                         }
-                        // Both branches add the same point, so the peak is always appended once.
+                        // Both branches add the same point, so the peak is appended once when
+                        // there are points.
                         if (i2 + 1 < M_WaveQs.m_Down.Count && M_WaveQs.m_Down[i2].fImageX > M_WaveQs.m_Down[i2 + 1].fImageX && i2 != 0)
                         {
                             M_WavelgQ.m_Down.Add(M_WaveQs.m_Down[i2]);
                         }
-                        else
+                        else if (i2 < M_WaveQs.m_Down.Count)
                         {
                             M_WavelgQ.m_Down.Add(M_WaveQs.m_Down[i2]);
                         }
@@ -3685,7 +3701,7 @@ namespace TELVILIA
                         {
                             M_WavelgQ.m_Up.Add(M_WaveQs.m_Up[i2]);
                         }
-                        else
+                        else if (i2 < M_WaveQs.m_Up.Count)
                         {
                             M_WavelgQ.m_Up.Add(M_WaveQs.m_Up[i2]);
                         }
@@ -3700,7 +3716,7 @@ namespace TELVILIA
                         {
                             M_WavelgQ.m_Top.Add(M_WaveQs.m_Top[i2]);
                         }
-                        else
+                        else if (i2 < M_WaveQs.m_Top.Count)
                         {
                             M_WavelgQ.m_Top.Add(M_WaveQs.m_Top[i2]);
                         }
@@ -3842,6 +3858,11 @@ namespace TELVILIA
                     {
                         if (M_WaveHorizontalHty.m_Down[i].fImageX < 0.1)
                         {
+                            // A first reading at zero load has no point to replace and no ratio.
+                            if (M_WaveHorizontalHYH.m_Down.Count == 0)
+                            {
+                                continue;
+                            }
                             M_WaveHorizontalHYH.m_Down.RemoveAt(M_WaveHorizontalHYH.m_Down.Count - 1);
                         }
                         M_WaveHorizontalHYH.m_Down.Add(new Dot_Struct { fImageX = tempKongzai, fImageY = tempDisArray });
@@ -3949,7 +3970,7 @@ namespace TELVILIA
                         {
                             M_WavelgQ.m_Down.Add(M_WaveQs.m_Down[i3]);
                         }
-                        else
+                        else if (i3 < M_WaveQs.m_Down.Count)
                         {
                             M_WavelgQ.m_Down.Add(M_WaveQs.m_Down[i3]);
                         }
@@ -3970,7 +3991,7 @@ namespace TELVILIA
                         {
                             M_WavelgQ.m_Down.Add(M_WaveQs.m_Down[i3]);
                         }
-                        else
+                        else if (i3 < M_WaveQs.m_Down.Count)
                         {
                             M_WavelgQ.m_Down.Add(M_WaveQs.m_Down[i3]);
                         }
@@ -3987,7 +4008,7 @@ namespace TELVILIA
                         {
                             M_WavelgQ.m_Up.Add(M_WaveQs.m_Up[i3]);
                         }
-                        else
+                        else if (i3 < M_WaveQs.m_Up.Count)
                         {
                             M_WavelgQ.m_Up.Add(M_WaveQs.m_Up[i3]);
                         }
@@ -4004,7 +4025,7 @@ namespace TELVILIA
                         {
                             M_WavelgQ.m_Top.Add(M_WaveQs.m_Top[i3]);
                         }
-                        else
+                        else if (i3 < M_WaveQs.m_Top.Count)
                         {
                             M_WavelgQ.m_Top.Add(M_WaveQs.m_Top[i3]);
                         }
@@ -4040,9 +4061,9 @@ namespace TELVILIA
                     }
                 }
 
-                // This needs at least one detail row. The Down channel is used when present,
+                // Without detail rows this is 0. The Down channel is used when present,
                 // otherwise the Up channel.
-                FirstPointY = cItem > 0 ? M_proInfo.m_data.DetailList[0].DownStruct.fTotal : M_proInfo.m_data.DetailList[0].UpStruct.fTotal;
+                FirstPointY = M_proInfo.m_data.DetailList.Count == 0 ? 0 : cItem > 0 ? M_proInfo.m_data.DetailList[0].DownStruct.fTotal : M_proInfo.m_data.DetailList[0].UpStruct.fTotal;
                 #endregion
             }
             #endregion
@@ -4390,8 +4411,8 @@ namespace TELVILIA
                             // leading digit is found, and that digit becomes the tick count. For
                             // example, 0.034 becomes 3.4 after two steps, rounds up to 4, gives 4
                             // ticks, and divides back to 0.04. If the tick count falls outside
-                            // 2..9, it is recomputed with one more decimal column.
-                            if (curveType == CurveSource.Ratio && Math.Abs(dataExtremum.yMax) < 1)
+                            // 2..9, it is recomputed from tick steps of 0.1, 0.2 and so on until it fits.
+                            if (curveType == CurveSource.Ratio && Math.Abs(dataExtremum.yMax) < 1 && dataExtremum.yMax != 0)
                             {
                                 int column = 0;
                                 float targetValue = Math.Abs(dataExtremum.yMax);
@@ -4403,10 +4424,11 @@ namespace TELVILIA
                                 targetValue = (float)Math.Ceiling(targetValue);
                                 m_scaleY = (int)targetValue;
                                 m_yMax = dataExtremum.yMax >= 0 ? targetValue : targetValue * (-1);
+                                int step = 0;
                                 while (Math.Ceiling((float)m_scaleY) < 2 || Math.Ceiling((float)m_scaleY) > 9)
                                 {
-                                    column++;
-                                    m_scaleY = (int)(m_yMax / (0.1 * column));
+                                    step++;
+                                    m_scaleY = (int)(Math.Abs(m_yMax) / (0.1 * step));
                                 }
                                 m_yMax /= (int)Math.Pow(10, column);
                                 m_yMin = 0;
