@@ -33,10 +33,8 @@ namespace TELVILIA
         /// <param name="bytes">byte数组</param>
         public static string GetHex16FromBytes(byte[] bytes)
         {
-            // Reads only the first four bytes as one Int32 in machine byte order. Fewer than four
-            // bytes throws. Leading zeros are dropped, so bytes 01 00 00 00 give "1" on
-            // little-endian machines.
-            return Convert.ToString(BitConverter.ToInt32(bytes, 0), 16);
+            // Converts every byte in array order to two lowercase hex digits, keeping leading zeros.
+            return BitConverter.ToString(bytes).Replace("-", "").ToLowerInvariant();
         }
     }
 }
