@@ -1280,13 +1280,12 @@ namespace TELVILIA
                         offset += 4;
                     }
 
-                    // Level and row are written as floats here, while the reader reads them as
-                    // Int32.
-                    MyBitConvert.SingleInBytes(data.mLevel, buffer, offset);
+                    // Level and row are written as Int32, matching the reader.
+                    MyBitConvert.Int32InBytes(data.mLevel, buffer, offset);
 
                     offset += 4;
 
-                    MyBitConvert.SingleInBytes(data.mRow, buffer, offset);
+                    MyBitConvert.Int32InBytes(data.mRow, buffer, offset);
 
                     offset += 4;
                 }
