@@ -30,9 +30,10 @@ namespace TELVILIA
             arrMark = new List<Dot_Struct>();
             bool isCorrect = false;
             AddMark(txtHcr.Text,true, ref isCorrect);
+            bool hcrFailed = !isCorrect && !string.IsNullOrEmpty(txtHcr.Text);
             AddMark(txtHu.Text, false, ref isCorrect);
 
-            if (isCorrect)
+            if (isCorrect && !hcrFailed)
             {
                 DialogResult = true;
             }
