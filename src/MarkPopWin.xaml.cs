@@ -187,7 +187,7 @@ namespace TELVILIA
                             sY = WaveData[index - 1].fImageY;
                         }
 
-                        TxtWeiyi = (float)((TxtHezai - sX) / (WaveData[index].fImageX - sX) * (WaveData[index].fImageY - sY) + sY);
+                        TxtWeiyi = index < 0 ? 0f : (float)((TxtHezai - sX) / (WaveData[index].fImageX - sX) * (WaveData[index].fImageY - sY) + sY);
                     }
                 }
                 else
@@ -211,7 +211,7 @@ namespace TELVILIA
                                 TxtRatio = WaveData[i].fImageY / WaveData[i].fImageX;
                                 break;
                             }
-                            else if (TxtHezai > WaveData[i].fImageX && TxtHezai < WaveData[i + 1].fImageX)
+                            else if (i + 1 < WaveData.Count && TxtHezai > WaveData[i].fImageX && TxtHezai < WaveData[i + 1].fImageX)
                             {
                                 float ex = (WaveData[i + 1].fImageY - WaveData[i].fImageY) /
                                            (WaveData[i + 1].fImageX - WaveData[i].fImageX);
@@ -261,7 +261,7 @@ namespace TELVILIA
                         int index = -1;
                         for (int i = 0; i < WaveData.Count; i++)
                         {
-                            if (WaveData[i].fImageY - TxtWeiyi > 0.0000001)
+                            if (WaveData[i].fImageY - TxtWeiyi >= 0)
                             {
                                 index = i;
                                 break;
@@ -298,7 +298,7 @@ namespace TELVILIA
                                 TxtRatio = WaveData[i].fImageY / WaveData[i].fImageX;
                                 break;
                             }
-                            else if (TxtWeiyi > WaveData[i].fImageY && TxtWeiyi < WaveData[i + 1].fImageY)
+                            else if (i + 1 < WaveData.Count && TxtWeiyi > WaveData[i].fImageY && TxtWeiyi < WaveData[i + 1].fImageY)
                             {
                                 float ex = (WaveData[i + 1].fImageY - WaveData[i].fImageY) /
                                            (WaveData[i + 1].fImageX - WaveData[i].fImageX);
@@ -459,7 +459,7 @@ namespace TELVILIA
                                 fFindData = m_WaveAuxiliaryData[i].fImageY;
                                 break;
                             }
-                            else if (TxtHezai > m_WaveAuxiliaryData[i].fImageX && TxtHezai < m_WaveAuxiliaryData[i + 1].fImageX)
+                            else if (i + 1 < m_WaveAuxiliaryData.Count && TxtHezai > m_WaveAuxiliaryData[i].fImageX && TxtHezai < m_WaveAuxiliaryData[i + 1].fImageX)
                             {
                                 float ex = (m_WaveAuxiliaryData[i + 1].fImageY - m_WaveAuxiliaryData[i].fImageY) /
                                            (m_WaveAuxiliaryData[i + 1].fImageX - m_WaveAuxiliaryData[i].fImageX);
@@ -488,7 +488,7 @@ namespace TELVILIA
                                 fFindData = m_WaveAuxiliaryData[i].fImageX;
                                 break;
                             }
-                            else if (TxtWeiyi > m_WaveAuxiliaryData[i].fImageY && TxtWeiyi < m_WaveAuxiliaryData[i + 1].fImageY)
+                            else if (i + 1 < m_WaveAuxiliaryData.Count && TxtWeiyi > m_WaveAuxiliaryData[i].fImageY && TxtWeiyi < m_WaveAuxiliaryData[i + 1].fImageY)
                             {
                                 float ex = (m_WaveAuxiliaryData[i + 1].fImageY - m_WaveAuxiliaryData[i].fImageY) /
                                            (m_WaveAuxiliaryData[i + 1].fImageX - m_WaveAuxiliaryData[i].fImageX);
