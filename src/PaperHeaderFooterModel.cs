@@ -45,6 +45,8 @@ namespace TELVILIA
         }
         public PaperHeaderFooterModel(PaperHeaderFooterModel others)
         {
+            _fHeaderFooterFont = others.HeaderFooterFont;
+            _fHeaderFooterDistance = others.HeaderFooterDistance;
             _isCheckHead = others.IsCheckHead;
             _headContent = others.HeadContent;
             _isCheckFoot = others.IsCheckFoot;
@@ -53,6 +55,8 @@ namespace TELVILIA
 
         public void Copy(PaperHeaderFooterModel others)
         {
+            _fHeaderFooterFont = others.HeaderFooterFont;
+            _fHeaderFooterDistance = others.HeaderFooterDistance;
             _isCheckHead = others.IsCheckHead;
             _headContent = others.HeadContent;
             _isCheckFoot = others.IsCheckFoot;
