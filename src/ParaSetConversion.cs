@@ -624,7 +624,7 @@ namespace TELVILIA
                             {
                                 if (App.FileProject.OldExps[m_proInfo.m_ParaSetInit.ExpType].m_GuiFan[j].StrName == newExpName.Trim())
                                 {
-                                    m_proInfo.m_ParaSetStandard.Standard = i;
+                                    m_proInfo.m_ParaSetStandard.Standard = j;
                                     break;
                                 }
                             }
@@ -915,7 +915,7 @@ namespace TELVILIA
                     offset += 4;
                 }
                 //计算公式 0多1 1少1
-                MyBitConvert.SingleInBytes(Formula?0:1, buffer, offset);
+                MyBitConvert.SingleInBytes(Formula?1:0, buffer, offset);
                 offset += 4;
 
                 MyBitConvert.SingleInBytes(JackInnerDiameter, buffer, offset);
