@@ -70,6 +70,20 @@ namespace TELVILIA
            return encodeResultLength;
        }
         /// <summary>
+        /// Writes value as GB2312 into a field of length bytes, dropping whole characters from its
+        /// end until it fits.
+        /// </summary>
+        public static int GB2312InBytes(string value, byte[] bytes, int startIndex, int length)
+        {
+            System.Text.Encoding encoding = System.Text.Encoding.GetEncoding("GB2312");
+            int count = value.Length;
+            while (count > 0 && encoding.GetByteCount(value.Substring(0, count)) > length)
+            {
+                count--;
+            }
+            return encoding.GetBytes(value, 0, count, bytes, startIndex);
+        }
+        /// <summary>
         /// Decodes length bytes as GB2312, then drops trailing spaces, removes every NUL, and trims
         /// whitespace from both ends. This suits fixed-width, zero- or space-padded fields.
         /// </summary>

@@ -225,18 +225,18 @@ namespace TELVILIA
 
                 // Each string is encoded straight into a fixed-width slot, and offset moves by the
                 // slot width whatever the encoded length. Text longer than its slot (100, 20, 20
-                // or 16 bytes) throws or spills into the next field.
-                System.Text.Encoding.GetEncoding("GB2312").GetBytes(UploadName, 0, UploadName.Length, buffer, offset);
+                // or 16 bytes) is cut to fit.
+                MyBitConvert.GB2312InBytes(UploadName, buffer, offset, 100);
                 offset += 100;
-                System.Text.Encoding.GetEncoding("GB2312").GetBytes(InistID, 0, InistID.Length, buffer, offset);
+                MyBitConvert.GB2312InBytes(InistID, buffer, offset, 20);
                 offset += 20;
-                System.Text.Encoding.GetEncoding("GB2312").GetBytes(LiuID, 0, LiuID.Length, buffer, offset);
+                MyBitConvert.GB2312InBytes(LiuID, buffer, offset, 20);
                 offset += 20;
                 MyBitConvert.DoubleInBytes(PosX, buffer, offset);
                 offset += 8; 
                 MyBitConvert.DoubleInBytes(PosY, buffer, offset);
                 offset += 8;
-                System.Text.Encoding.GetEncoding("GB2312").GetBytes(SGZH, 0, SGZH.Length, buffer, offset);
+                MyBitConvert.GB2312InBytes(SGZH, buffer, offset, 16);
                 offset += 16;
                 MyBitConvert.Int32InBytes(UploadData,buffer,offset);
                 offset+=4;
