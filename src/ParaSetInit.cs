@@ -345,12 +345,12 @@ namespace TELVILIA
             bool flag = true;
             try
             {
-                // This changes ExpType on the object itself, not only in the bytes written.
-                // Calling it twice on a type of 11 or more shifts it twice.
-                if (ExpType >= 9)
-                    ExpType -= 2;              //采集仪内，去掉两种类型， 抗拔(9)， 自平衡（10）
+                // Only the bytes written are shifted; ExpType on the object itself is left as it is.
+                int expType = ExpType;
+                if (expType >= 9)
+                    expType -= 2;              //采集仪内，去掉两种类型， 抗拔(9)， 自平衡（10）
 
-                MyBitConvert.Int32InBytes(ExpType, buffer, offset);
+                MyBitConvert.Int32InBytes(expType, buffer, offset);
                 offset += 4;
 
                 // Convert.ToByte throws for values outside 0 to 255.
