@@ -554,9 +554,9 @@ namespace TELVILIA
                 {
                     // Only the encoded bytes of the ID are written into its 10-byte slot, and the
                     // offset always advances by 10. An ID that encodes to more than 10 bytes
-                    // overruns into the next slot.
+                    // is shortened by whole characters until it fits the slot.
                     if (SensorID[i] != null)
-                        Encoding.GetEncoding("GB2312").GetBytes(SensorID[i], 0, SensorID[i].Length, buffer, offset);
+                        MyBitConvert.GB2312InBytes(SensorID[i], buffer, offset, 10);
                     else
                         Encoding.GetEncoding("GB2312").GetBytes("", 0, 0, buffer, offset);
                     offset += 10;
