@@ -65,8 +65,8 @@ namespace TELVILIA.Print
         private void OnOK(object sender,RoutedEventArgs e)
         {
             // SelectedIndex is -1 when nothing is chosen, so an empty End with a chosen Start is
-            // rejected here. An empty Start passes and then fails on the null start.
-            if (this.Start.SelectedIndex > this.End.SelectedIndex)
+            // rejected here. An empty Start is rejected as well.
+            if (this.Start.SelectedIndex < 0 || this.Start.SelectedIndex > this.End.SelectedIndex)
             {
                 EvMessageBox box = new EvMessageBox("请选择正确的控载区间!",0);
                 box.ShowDialog();
