@@ -1,4 +1,5 @@
 using Newtonsoft.Json;
+using System.Collections.Generic;
 using System.IO;
 using System.Windows;
 
@@ -29,12 +30,16 @@ namespace TELVILIA
             {
                 string personJsonString = File.ReadAllText(App.StrOutputSetPath);
                 printPageInfoJson = JsonConvert.DeserializeObject<PrintPageInfo>(personJsonString);
+                if (printPageInfoJson == null)
+                    printPageInfoJson = new PrintPageInfo();
 
                 // An empty JC6 head list is rebuilt from the experiment names plus a trailing
                 // "添加自定义" entry, so four experiments give five entries.
                 if (printPageInfoJson.TablePartModel.TableJC6HeadList == null || printPageInfoJson.TablePartModel.TableJC6HeadList.Count <= 0)
                 {
                     //JC6新版的值
+                    if (printPageInfoJson.TablePartModel.TableJC6HeadList == null)
+                        printPageInfoJson.TablePartModel.TableJC6HeadList = new List<TableHead>();
                     int total = App.FileProject.Exps.Count;
                     for (int i = 0; i < total; i++)
                     {
@@ -49,6 +54,8 @@ namespace TELVILIA
                 }
                 if (printPageInfoJson.TablePartModel.TableJC5HeadList == null || printPageInfoJson.TablePartModel.TableJC5HeadList.Count <= 0)
                 {//JC5旧版
+                    if (printPageInfoJson.TablePartModel.TableJC5HeadList == null)
+                        printPageInfoJson.TablePartModel.TableJC5HeadList = new List<TableHead>();
                     int JC5Total = App.FileProject.OldExps.Count;
                     for (int j = 0; j < JC5Total; j++)
                     {
