@@ -192,7 +192,7 @@ namespace TELVILIA {
             if (tempValue < float.Epsilon)
                 return 0;
             int iTemp = 0;
-            int iPow = 1;
+            double iPow = 1;
             int iNum = 0;
             do {
                 iTemp = (int)(iPow * tempValue);
@@ -559,9 +559,9 @@ namespace TELVILIA {
                 if (pInfo.Name == property) {
                     var curValue = Convert.ToSingle(pInfo.GetValue(obj, null).ToString());
                     if (isAdd)
-                        pInfo.SetValue(obj, curValue + editValue, null);
+                        pInfo.SetValue(obj, Convert.ChangeType(curValue + editValue, pInfo.PropertyType), null);
                     else
-                        pInfo.SetValue(obj, curValue * editValue, null);
+                        pInfo.SetValue(obj, Convert.ChangeType(curValue * editValue, pInfo.PropertyType), null);
                     break;
                 }
                 else if (pInfo.Name == arrProperty[0]) {
