@@ -47,7 +47,7 @@ namespace TELVILIA
                 // The header list and the count of summary rows against the loading stages decide
                 // whether only the cell texts are refreshed in place or the whole table is
                 // rebuilt.
-                bool re = tableHeaders.SequenceEqual(m_proInfo.m_data.DetailHeaders);//测点数量变化
+                bool re = !tableHeaders.SequenceEqual(m_proInfo.m_data.DetailHeaders);//测点数量变化
                 if (MSList.Count != m_proInfo.m_data.DetailList.Count)//加卸载级数变化
                     re = true;
                 if (!re)
@@ -250,7 +250,7 @@ namespace TELVILIA
                     // The order of the substring checks decides which field a tag is matched to.
                     for (int col = 0; col < ChanCount; col++)
                     {
-                        if (tempval.IndexOf("Load") >= 0)
+                        if (tempval.IndexOf("Load") >= 0 && tempval.IndexOf("Dis") < 0 && tempval.IndexOf("Horizontal") < 0)
                         {
                             child.Text = MSList[r].Load.ToString(datafmt);
                             break;
@@ -259,7 +259,7 @@ namespace TELVILIA
                         {
                             // Durations are shown with "N0", so they are rounded to whole numbers
                             // with group separators whatever the decimal settings are.
-                            if (tempval.IndexOf("fTime") > 0) { child.Text = string.Format("{0:N0}", MSList[r].Duration.fLevel); break; }
+                            if (tempval.IndexOf("fLevel") > 0) { child.Text = string.Format("{0:N0}", MSList[r].Duration.fLevel); break; }
                             else if (tempval.IndexOf("fTotal") > 0) { child.Text = string.Format("{0:N0}", MSList[r].Duration.fTotal); break; }
                             break;
                         }
