@@ -5,15 +5,15 @@ using System.Windows.Data;
 namespace TELVILIA
 {
     /// <summary>
-    /// Visible when either bound flag is true. Both values must be bools; an unset binding value
-    /// fails the cast.
+    /// Visible when either bound flag is true. A value that is not a bool, such as an unset binding
+    /// value, counts as false.
     /// </summary>
     public class TabFirstVisibilityConverter : IMultiValueConverter
     {
         public object Convert(object[] values, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            bool isFirst = (bool)values[0];
-            bool isMouse = (bool)values[1];
+            bool isFirst = (values[0] as bool?) == true;
+            bool isMouse = (values[1] as bool?) == true;
             if (isFirst || isMouse)
             {
                 return Visibility.Visible;
