@@ -62,7 +62,7 @@ namespace TELVILIA
       /// A table-header cell with its grid position and spans. Because the class lists
       /// INotifyPropertyChanged again, listeners attached through the interface use this class's
       /// own PropertyChanged event. Changes to Name, IsChecked and IsEnabled are raised on the base
-      /// class's event instead.
+      /// class's event and passed on to this class's event.
       /// </summary>
       public class sTableItem: tableItem, INotifyPropertyChanged
          { 
@@ -87,6 +87,10 @@ namespace TELVILIA
             /// </summary>
             private int _isSimpleHeader=-1;
             private string _strSimpleHeader="";
+            public sTableItem()
+            {
+                base.PropertyChanged += (s, e) => OnPropertyChanged(e.PropertyName);
+            }
             public int Index
             {
                 get { return this._index; }
