@@ -88,8 +88,8 @@ namespace TELVILIA
                 if (_tableJC6HeadList != value)
                 {
                     _tableJC6HeadList = value;
-                    // This setter raises the change notification under the name "TableHeadList".
-                    OnPropertyChanged("TableHeadList");
+                    // This setter raises the change notification under the name "TableJC6HeadList".
+                    OnPropertyChanged("TableJC6HeadList");
                 }
             }
         }
