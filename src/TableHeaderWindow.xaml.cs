@@ -80,6 +80,10 @@ namespace TELVILIA
         {
             // Store the chosen format name, write it to the XML, then reload that header so its
             // fields follow the new format.
+            if (cmbSummaryHeaderFormat.SelectedItem == null)
+            {
+                return;
+            }
             tableHeaderModel.SummaryTableHeader.HeaderTypeName = cmbSummaryHeaderFormat.SelectedItem.ToString();
             tableHeaderModel.ModifyXML(tableHeaderModel.SummaryTableHeader, false);
             tableHeaderModel.LoadXML(tableHeaderModel.SummaryTableHeader, m_proInfo);
@@ -140,6 +144,10 @@ namespace TELVILIA
         /// <param name="e"></param>
         private void CmbDetailHeaderFormat_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            if (cmbDetailHeaderFormat.SelectedItem == null)
+            {
+                return;
+            }
             tableHeaderModel.DetailTableHeader.HeaderTypeName = cmbDetailHeaderFormat.SelectedItem.ToString();
             tableHeaderModel.ModifyXML(tableHeaderModel.DetailTableHeader, false);
             tableHeaderModel.LoadXML(tableHeaderModel.DetailTableHeader, m_proInfo);
@@ -191,6 +199,10 @@ namespace TELVILIA
         /// <param name="e"></param>
         private void CmbCurveHeaderFormat_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            if (cmbCurveHeaderFormat.SelectedItem == null)
+            {
+                return;
+            }
             tableHeaderModel.CurveTableHeader.HeaderTypeName = cmbCurveHeaderFormat.SelectedItem.ToString();
             tableHeaderModel.ModifyXML(tableHeaderModel.CurveTableHeader, false);
             tableHeaderModel.LoadXML(tableHeaderModel.CurveTableHeader,m_proInfo);
@@ -240,6 +252,10 @@ namespace TELVILIA
         /// <param name="e"></param>
         private void CmbOriginalHeaderFormat_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            if (cmbOriginalHeaderFormat.SelectedItem == null)
+            {
+                return;
+            }
             tableHeaderModel.OriginalTableHeader.HeaderTypeName = cmbOriginalHeaderFormat.SelectedItem.ToString();
             tableHeaderModel.ModifyXML(tableHeaderModel.OriginalTableHeader, false);
             tableHeaderModel.LoadXML(tableHeaderModel.OriginalTableHeader, m_proInfo);
