@@ -411,6 +411,10 @@ namespace TELVILIA
                 {
                     m_proInfo.TableHeadSelect = partModel.TableJC6HeadList.FindIndex(x => x.HeadName == App.FileProject.Exps[m_proInfo.m_ParaSetInit.ExpType].StrName);
                 }
+                else
+                {
+                    m_proInfo.TableHeadSelect = partModel.TableJC6HeadList.FindIndex(x => x.HeadName == select);
+                }
                 cmbTableTitle.Text = partModel.TableJC6HeadList[m_proInfo.TableHeadSelect].HeadName;
                 
             }
@@ -426,6 +430,10 @@ namespace TELVILIA
                 if (!partModel.TableJC5HeadList.Exists(x => x.HeadName == select))
                 {
                     m_proInfo.TableHeadSelect = partModel.TableJC5HeadList.FindIndex(x => x.HeadName == App.FileProject.Exps[m_proInfo.m_ParaSetInit.ExpType].StrName);
+                }
+                else
+                {
+                    m_proInfo.TableHeadSelect = partModel.TableJC5HeadList.FindIndex(x => x.HeadName == select);
                 }
                 cmbTableTitle.Text = partModel.TableJC5HeadList[m_proInfo.TableHeadSelect].HeadName;
             }
