@@ -172,12 +172,9 @@ namespace TELVILIA.Views
 
                 int headIndex = 0;
                 int addDeleRowCount = 0;
-                // Stage merging depends on ReferenceInfoList; with no entries the rows are left
-                // unfilled.
-                if (this.m_proInfo.m_data.ReferenceInfoList.Count <= 0)
-                {
-                    return;
-                }
+                // Stage merging depends on ReferenceInfoList; with no entries the rows are filled
+                // without merges.
+                bool hasStages = this.m_proInfo.m_data.ReferenceInfoList.Count > 0;
                 for (int i = 2; i < this.MSList.Count + 2; i++)
                 {
                     this.sheet.SetRangeStyles(i, 0, 1, this.sheet.Columns, new WorksheetRangeStyle
@@ -196,7 +193,7 @@ namespace TELVILIA.Views
                     // running total of levelKongzaiCount, the previous stage's rows are merged
                     // into one cell. Example: stage counts 3 and 2 give rows 2-4 merged when i
                     // reaches 5.
-                    if (i - 2 >= (this.m_proInfo.m_data.ReferenceInfoList[headIndex].levelKongzaiCount + addDeleRowCount))
+                    if (hasStages && i - 2 >= (this.m_proInfo.m_data.ReferenceInfoList[headIndex].levelKongzaiCount + addDeleRowCount))
                     {
                         this.sheet.MergeRange(i - this.m_proInfo.m_data.ReferenceInfoList[headIndex].levelKongzaiCount, 0,
                             this.m_proInfo.m_data.ReferenceInfoList[headIndex].levelKongzaiCount, 1);
@@ -205,7 +202,7 @@ namespace TELVILIA.Views
                 }
                 // The loop only merges a stage after stepping past it, so the last stage is merged
                 // here; a single-row stage needs no merge.
-                if (this.m_proInfo.m_data.ReferenceInfoList[headIndex].levelKongzaiCount > 1)
+                if (hasStages && this.m_proInfo.m_data.ReferenceInfoList[headIndex].levelKongzaiCount > 1)
                 {
                     this.sheet.MergeRange(this.MSList.Count + 2 - this.m_proInfo.m_data.ReferenceInfoList[headIndex].levelKongzaiCount,
                             0, this.m_proInfo.m_data.ReferenceInfoList[headIndex].levelKongzaiCount, 1);
@@ -259,8 +256,15 @@ namespace TELVILIA.Views
             if (colIndex < 0)
             {
                 // An unchanged value restores the formatted original and stops, so no undo step is
-                // saved and no refresh occurs; a non-numeric entry makes Convert.ToSingle throw
-                // here.
+                // saved and no refresh occurs; a non-numeric entry is rejected and the original
+                // restored.
+                if (editData != null && this.PreValue != editData && !float.TryParse(editData, out _))
+                {
+                    EvMessageBox msg = new EvMessageBox("请输入正确的数值！", 0);
+                    msg.ShowDialog();
+                    this.sheet.Cells[this.rowSelectedIndex + 2, this.colSelectedIndex].Data = b;
+                    return;
+                }
                 if (this.PreValue == editData || Math.Abs(Convert.ToSingle(this.PreValue) - Convert.ToSingle(editData)) < 0.000001f)
                 {
                     this.sheet.Cells[this.rowSelectedIndex + 2, this.colSelectedIndex].Data = b;
