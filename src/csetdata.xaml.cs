@@ -744,7 +744,8 @@ namespace TELVILIA
         void ChangeDataEvent(object sender, RoutedEventArgs e)
         {
             TextBox text = sender as TextBox;
-            if (text.Text.Trim() == "")
+            float parsedValue;
+            if (text.Text.Trim() == "" || !float.TryParse(text.Text, out parsedValue))
             {
                 return;
             }
@@ -765,7 +766,8 @@ namespace TELVILIA
         /// </summary>
         void ChangeMaxLoadDataEvent(object sender, RoutedEventArgs e)
         {
-            if (txtMaxLoad.Text.Trim() == "")
+            float parsedMax;
+            if (txtMaxLoad.Text.Trim() == "" || !float.TryParse(txtMaxLoad.Text, out parsedMax))
             {
                 return;
             }
@@ -781,7 +783,8 @@ namespace TELVILIA
         /// </summary>
         void ChangeFirstLoadDataEvent(object sender, RoutedEventArgs e)
         {
-            if (txtFirstLoad.Text.Trim() == "")
+            float parsedFirst;
+            if (txtFirstLoad.Text.Trim() == "" || !float.TryParse(txtFirstLoad.Text, out parsedFirst))
             {
                 return;
             }
@@ -877,6 +880,12 @@ namespace TELVILIA
                 }
                 // In custom mode the maximum and first loads are taken from the entered stages
                 // rather than typed in.
+                if (lists.Count == 0)
+                {
+                    EvMessageBox msgbox = new EvMessageBox("第一级荷载值异常，请输入大于0的数！", 0);
+                    msgbox.ShowDialog();
+                    return false;
+                }
                 TbMaxLoad = lists.Max();
                 TbFirstLoad = lists.Min();
             }
@@ -927,6 +936,10 @@ namespace TELVILIA
                         JiaList[i] = TbMaxLoad;
                         flag = false;
                     }
+                }
+                if (flag)
+                {
+                    JiaList[49] = TbMaxLoad;
                 }
             }
             //自定义卸载值
@@ -986,7 +999,7 @@ namespace TELVILIA
                     {
                         if (i < UnloadGrade)
                         {
-                            XieList[i] = TbMaxLoad - tems * (i + 1);
+                            XieList[i] = (i == 24) ? 0 : TbMaxLoad - tems * (i + 1);
                         }
                         else
                         {
@@ -1024,7 +1037,9 @@ namespace TELVILIA
         {
             // Both grade boxes must be filled before either value is taken. modifyIndex 2 keeps
             // the typed first load.
-            if (txtLoadGrade.Text.Trim() == "" || txtUnloadGrade.Text.Trim() == "")
+            int parsedGrade;
+            if (txtLoadGrade.Text.Trim() == "" || txtUnloadGrade.Text.Trim() == ""
+                || !int.TryParse(txtLoadGrade.Text, out parsedGrade) || !int.TryParse(txtUnloadGrade.Text, out parsedGrade))
             {
                 return;
             }
