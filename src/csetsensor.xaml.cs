@@ -323,12 +323,16 @@ namespace TELVILIA
                 {
                     DisSelectionWin win = new DisSelectionWin(this.CmbTableList);
                     win.Owner = Application.Current.MainWindow;
-                    // If the dialog does not return true, the entry stays 0 and the box stays
-                    // checked, so the prompt comes back on the next check.
+                    // If the dialog does not return true, the entry stays 0 and the box is
+                    // unchecked again, so the prompt comes back on the next check.
                     if (win.ShowDialog() == true)
                     {
                         GetDataIndex[index] = win.tableIndex;
                         this.ParaSetSensor.SensorState[index] = true;
+                    }
+                    else
+                    {
+                        ck.IsChecked = false;
                     }
                 }
             }
