@@ -37,9 +37,13 @@ namespace TELVILIA
 
         private void OnBtnSpinJiaWidth(object sender, SpinEventArgs e)
         {
-            // Convert.ToSingle throws on text that is not a number, so a spin after a bad manual
-            // edit raises an exception. Only Submit checks the format first.
-            float linwidth = Convert.ToSingle(this.txtJiaWidth.Text);
+            // Text that is not a number is left as it is, so a spin after a bad manual edit does
+            // nothing. Only Submit reports the format error.
+            float linwidth;
+            if (!float.TryParse(this.txtJiaWidth.Text, out linwidth))
+            {
+                return;
+            }
             if (e.Direction == SpinDirection.Decrease)
             {
                 // The guard only blocks stepping down from 0 or below. A value like 0.05 can still
@@ -59,7 +63,11 @@ namespace TELVILIA
 
         private void OnBtnSpinXieWidth(object sender, SpinEventArgs e)
         {
-            float linwidth = Convert.ToSingle(this.txtXieWidth.Text);
+            float linwidth;
+            if (!float.TryParse(this.txtXieWidth.Text, out linwidth))
+            {
+                return;
+            }
             if (e.Direction == SpinDirection.Decrease)
             {
                 if (linwidth > 0)
@@ -76,7 +84,11 @@ namespace TELVILIA
 
         private void OnBtnSpinPointWidth(object sender, SpinEventArgs e)
         {
-            float linwidth = Convert.ToSingle(this.txtPointWidth.Text);
+            float linwidth;
+            if (!float.TryParse(this.txtPointWidth.Text, out linwidth))
+            {
+                return;
+            }
             if (e.Direction == SpinDirection.Decrease)
             {
                 if (linwidth > 0)
