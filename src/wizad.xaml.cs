@@ -11,6 +11,7 @@ namespace TELVILIA
         /// enabling in PageDisplay keeps the index in that range.
         /// </summary>
         int CurrentPageIndex;
+        int MaxPageIndex;
         public Wizad()
         {
             InitializeComponent();
@@ -64,11 +65,11 @@ namespace TELVILIA
         }
 
         /// <summary>
-        /// Only the current page is validated, but SavePara saves all three pages.
+        /// Every page shown so far is validated, and SavePara saves all three pages.
         /// </summary>
         private void ConfirmClick(object sender, RoutedEventArgs e)
         {
-            if (this.JudgeValue())
+            if (this.Init.JudgeValue() && (MaxPageIndex < 1 || this.Data.JudgeValue()) && (MaxPageIndex < 2 || this.Sensor.JudgeValue()))
             {
                 this.SavePara();
                 this.DialogResult = true;
@@ -83,6 +84,10 @@ namespace TELVILIA
         private void PageDisplay()
         {
             this.SavePara();
+            if (CurrentPageIndex > MaxPageIndex)
+            {
+                MaxPageIndex = CurrentPageIndex;
+            }
             if (CurrentPageIndex == 0)
             {
                 this.Height = 570;
