@@ -1400,7 +1400,7 @@ namespace TELVILIA
                     MyBitConvert.SingleInBytes(curProInfo.m_ParaSetConversion.StandardB[i], buffer, 0);
                     fs.Write(buffer, 0, 4);
                 }
-                MyBitConvert.BooleanInBytes(curProInfo.m_ParaSetConversion.Formula, buffer, 0);
+                MyBitConvert.Int32InBytes(curProInfo.m_ParaSetConversion.Formula ? 1 : 0, buffer, 0);
                 fs.Write(buffer, 0, 4);
                 MyBitConvert.SingleInBytes(curProInfo.m_ParaSetConversion.JackInnerDiameter, buffer, 0);
                 fs.Write(buffer, 0, 4);
