@@ -1324,10 +1324,10 @@ namespace TELVILIA
 
                     offset += 1;
 
-                    System.Text.Encoding.GetEncoding("GB2312").GetBytes(log.Content, 0, log.Content.Length, buffer, offset);
+                    MyBitConvert.GB2312InBytes(log.Content, buffer, offset, 30);
 
-                    // Content takes a fixed 30-byte slot, and time takes 19 bytes. Longer text
-                    // overwrites the following fields.
+                    // Content takes a fixed 30-byte slot, and time takes 19 bytes. Longer content
+                    // is cut to its slot.
                     offset += 30;
 
                     System.Text.Encoding.GetEncoding("GB2312").GetBytes(log.Time, 0, log.Time.Length, buffer, offset);

@@ -356,11 +356,11 @@ namespace TELVILIA
                 // Convert.ToByte throws for values outside 0 to 255.
                 buffer[offset] = Convert.ToByte(ExpUnit);
                 offset += 1;
-                System.Text.Encoding.GetEncoding("GB2312").GetBytes(PileNo, 0, PileNo.Length, buffer, offset);
+                MyBitConvert.GB2312InBytes(PileNo, buffer, offset, 80);
                 offset += 80;
-                System.Text.Encoding.GetEncoding("GB2312").GetBytes(ProName, 0, ProName.Length, buffer, offset);
+                MyBitConvert.GB2312InBytes(ProName, buffer, offset, 80);
                 offset += 80;
-                System.Text.Encoding.GetEncoding("GB2312").GetBytes(CheckCompany, 0, CheckCompany.Length, buffer, offset);
+                MyBitConvert.GB2312InBytes(CheckCompany, buffer, offset, 80);
                 offset += 80;
 
                 MyBitConvert.SingleInBytes(PileLen, buffer, offset);
@@ -378,11 +378,11 @@ namespace TELVILIA
                 MyBitConvert.SingleInBytes(Capacity, buffer, offset);
                 offset += 4;
 
-                System.Text.Encoding.GetEncoding("GB2312").GetBytes(JackNo, 0, JackNo.Length, buffer, offset);
+                MyBitConvert.GB2312InBytes(JackNo, buffer, offset, 80);
                 offset += 80;
-                System.Text.Encoding.GetEncoding("GB2312").GetBytes(PressureNo, 0, PressureNo.Length, buffer, offset);
+                MyBitConvert.GB2312InBytes(PressureNo, buffer, offset, 80);
                 offset += 80;
-                System.Text.Encoding.GetEncoding("GB2312").GetBytes(DisNo, 0, DisNo.Length, buffer, offset);
+                MyBitConvert.GB2312InBytes(DisNo, buffer, offset, 80);
                 offset += 80;
 
                 // Normalizes the date to yyyy-MM-dd, which is exactly 10 bytes, the size of its
@@ -391,7 +391,7 @@ namespace TELVILIA
                 ExpDate = dt.ToString("yyyy-MM-dd");
                 System.Text.Encoding.GetEncoding("GB2312").GetBytes(ExpDate, 0, ExpDate.Length, buffer, offset);
                 offset += 10;
-                System.Text.Encoding.GetEncoding("GB2312").GetBytes(ExpTime, 0, ExpTime.Length, buffer, offset);
+                MyBitConvert.GB2312InBytes(ExpTime, buffer, offset, 8);
                 offset += 8;
                 offset += 80;
             }
