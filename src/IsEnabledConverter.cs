@@ -6,8 +6,8 @@ using System.Windows.Data;
 namespace TELVILIA
 {
     /// <summary>
-    /// Logical OR over the bound values, and no values gives false. Every value must be a bool, or
-    /// the cast throws.
+    /// Logical OR over the bound values, and no values gives false. A value that is not a bool,
+    /// such as an unset binding value, counts as false.
     /// </summary>
     public class IsEnabledConverter : IMultiValueConverter
     {
@@ -15,7 +15,7 @@ namespace TELVILIA
         {
             foreach (var value in values)
             {
-                if ((bool)value)
+                if ((value as bool?) == true)
                     return true;
             }
             return false;
