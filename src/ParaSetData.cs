@@ -531,6 +531,11 @@ namespace TELVILIA
                     }                    
                     JiaList[i] = _temp;                    
                 }
+                // When 50 levels do not reach MaxLoad, the last slot is MaxLoad.
+                if (bFlag)
+                {
+                    JiaList[49] = _maxLoad;
+                }
             }
 
             //附带的25个实时结果值
@@ -547,11 +552,11 @@ namespace TELVILIA
                 for (int i = 0; i < 25; i++)
                 {
                     float _temp = -1;
-                    // An UnloadGrade above 25 is only honoured for the first 25 slots. An
-                    // UnloadGrade of 0 or less leaves every slot at -1.
+                    // An UnloadGrade above 25 is only honoured for the first 25 slots, and the last
+                    // of them is 0. An UnloadGrade of 0 or less leaves every slot at -1.
                     if (i < _unloadGrade)
                     {
-                        _temp = (float)Math.Round(_maxLoad - (_xieval * (i + 1)));
+                        _temp = (i == 24) ? 0 : (float)Math.Round(_maxLoad - (_xieval * (i + 1)));
                     }
                     XieList[i] =_temp;
                 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using TELVILIA;
 using Xunit;
@@ -52,5 +53,22 @@ public class CatalogueTests
             Assert.Equal("自定义", exp.m_GuiFan.Last().StrName);
             Assert.InRange(exp.iCurGuiFan, 0, exp.m_GuiFan.Count - 1);
         }
+    }
+
+    /// <summary>
+    /// Test parameters: the computed schedule reaches the maximum load and unloads to zero,
+    /// also with more levels than its 50 load and 25 unload slots.
+    /// </summary>
+    [Fact]
+    public void TheScheduleReachesTheMaximumLoadAndUnloadsToZero()
+    {
+        ParaSetData data = new ParaSetData { MaxLoad = 1000, LoadGrade = 100, UnloadGrade = 30 };
+        List<float> load = new List<float>();
+        List<float> unload = new List<float>();
+
+        data.ChangeDataValue(load, unload);
+
+        Assert.Equal(1000, load.Max());
+        Assert.Equal(0, unload[24]);
     }
 }
