@@ -49,8 +49,12 @@ namespace TELVILIA
         private void OnBtnSpinTitleHeight(object sender, Xceed.Wpf.Toolkit.SpinEventArgs e)
         {
             // The spinner steps from whatever the box holds. Text that does not parse as a number
-            // makes Convert.ToSingle throw.
-            float fval = Convert.ToSingle(txtTitleHeight.Text);
+            // is left as it is.
+            float fval;
+            if (!float.TryParse(txtTitleHeight.Text, out fval))
+            {
+                return;
+            }
             if (e.Direction == Xceed.Wpf.Toolkit.SpinDirection.Decrease)
             {
                 // Decreasing stops at 0. For example, 1 goes to 0, and a further press leaves it
@@ -74,7 +78,11 @@ namespace TELVILIA
         /// <param name="e"></param>
         private void OnBtnSpinScaleHeight(object sender, Xceed.Wpf.Toolkit.SpinEventArgs e)
         {
-            float fval = Convert.ToSingle(txtScaleFontHeight.Text);
+            float fval;
+            if (!float.TryParse(txtScaleFontHeight.Text, out fval))
+            {
+                return;
+            }
             if (e.Direction == Xceed.Wpf.Toolkit.SpinDirection.Decrease)
             {
                 if (fval > 0)
@@ -96,7 +104,11 @@ namespace TELVILIA
         /// <param name="e"></param>
         private void OnBtnSpinScaleWidth(object sender, Xceed.Wpf.Toolkit.SpinEventArgs e)
         {
-            float fval = Convert.ToSingle(txtScaleLineWidth.Text);
+            float fval;
+            if (!float.TryParse(txtScaleLineWidth.Text, out fval))
+            {
+                return;
+            }
             if (e.Direction == Xceed.Wpf.Toolkit.SpinDirection.Decrease)
             {
                 if (fval > 0)
@@ -120,7 +132,11 @@ namespace TELVILIA
         /// <param name="e"></param>
         private void OnBtnSpinGridNum(object sender, Xceed.Wpf.Toolkit.SpinEventArgs e)
         {
-            float fval = Convert.ToSingle(txtGridNums.Text);
+            float fval;
+            if (!float.TryParse(txtGridNums.Text, out fval))
+            {
+                return;
+            }
             if (e.Direction == Xceed.Wpf.Toolkit.SpinDirection.Decrease)
             {
                 // Grid density is held between 1 and 5 by the spinner. Pressing at 1 or at 5

@@ -35,9 +35,13 @@ namespace TELVILIA
 
         private void OnBtnSpinFontsize(object sender, SpinEventArgs e)
         {
-            // Convert.ToInt32 throws on non-integer text. Stepping down stops once the value
+            // Non-integer text is left as it is. Stepping down stops once the value
             // reaches 0.
-            int value = Convert.ToInt32(this.txtMarkFontHeight.Text);
+            int value;
+            if (!int.TryParse(this.txtMarkFontHeight.Text, out value))
+            {
+                return;
+            }
             if (e.Direction == SpinDirection.Decrease)
             {
                 if (value > 0)
@@ -54,7 +58,11 @@ namespace TELVILIA
 
         private void OnBtnSpinMarkLineWidth(object sender, SpinEventArgs e)
         {
-            float linwidth = Convert.ToSingle(this.txtMarkLineWidth.Text);
+            float linwidth;
+            if (!float.TryParse(this.txtMarkLineWidth.Text, out linwidth))
+            {
+                return;
+            }
             if (e.Direction == SpinDirection.Decrease)
             {
                 if (linwidth > 0)
