@@ -369,7 +369,7 @@ namespace TELVILIA
                                 if (i == 0 || Math.Abs(DetailList[i].KongZai-DetailList[i-1].KongZai)>0)
                                 {                           
                                     //按锤序号,第一行使用
-                                    int k_rowCount = m_proInfo.m_data.ReferenceInfoList[numCount].levelKongzaiCount;
+                                    int k_rowCount = numCount < m_proInfo.m_data.ReferenceInfoList.Count ? m_proInfo.m_data.ReferenceInfoList[numCount].levelKongzaiCount : 1;
                                     // ReferenceInfoList must hold one entry per distinct KongZai
                                     // run, in order; numCount steps through them.
                                     numCount++;

@@ -1369,7 +1369,7 @@ namespace TELVILIA
                                 if (c == 0 || Math.Abs((DetailList[c].KongZai - DetailList[c - 1].KongZai)) > 0.0001)
                                 {
                                     //根据本级荷载的记录数决定合并行数
-                                    int levelCount = m_proInfo.m_data.ReferenceInfoList[kongzaiIndex].levelKongzaiCount;
+                                    int levelCount = kongzaiIndex < m_proInfo.m_data.ReferenceInfoList.Count ? m_proInfo.m_data.ReferenceInfoList[kongzaiIndex].levelKongzaiCount : 1;
                                     kongzaiIndex++;
 
 
@@ -1466,7 +1466,7 @@ namespace TELVILIA
                                     // the 0.0001 tolerance in the normal detail table.
                                     if (c == 0 || Math.Abs((DetailList[c].KongZai - DetailList[c - 1].KongZai)) > 0)
                                     {
-                                        int levelCount = m_proInfo.m_data.ReferenceInfoList[kongzaiIndex].levelKongzaiCount;
+                                        int levelCount = kongzaiIndex < m_proInfo.m_data.ReferenceInfoList.Count ? m_proInfo.m_data.ReferenceInfoList[kongzaiIndex].levelKongzaiCount : 1;
                                         kongzaiIndex++;
 
 
