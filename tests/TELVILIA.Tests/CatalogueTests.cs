@@ -4,7 +4,7 @@ using TELVILIA;
 using Xunit;
 
 /// <summary>
-/// The test type of an opened file (jobs 2 and 7): JC6 files index CFileProject.Exps, legacy
+/// The test type of an opened file: JC6 files index CFileProject.Exps, legacy
 /// files index OldExps, and ParaSetInit.GetTestType must give the same TestType for the same test.
 /// </summary>
 public class CatalogueTests

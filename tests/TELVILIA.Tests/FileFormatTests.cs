@@ -22,7 +22,7 @@ public class FileFormatTests
     }
 
     /// <summary>
-    /// Export log (job 19): each line is appended with its time stamp in front.
+    /// Export log: each line is appended with its time stamp in front.
     /// </summary>
     [Fact]
     public void AppendFileAddsTimeStampedLines()

@@ -6,7 +6,7 @@ using Xunit;
 public class ReportTests
 {
     /// <summary>
-    /// Per-minute data (job 18): CMyWord drops a gauge column when (int)SensorCustom is 0, and
+    /// Per-minute data: CMyWord drops a gauge column when (int)SensorCustom is 0, and
     /// wavepanel takes 3 for the pile-top gauge; SetDirection must give those numbers.
     /// </summary>
     [Fact]

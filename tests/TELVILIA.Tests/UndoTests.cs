@@ -2,7 +2,7 @@ using TELVILIA;
 using Xunit;
 
 /// <summary>
-/// Data.SaveOperation / UndoOperation (jobs 10 and 12: Revoke, SetCoordinate, marks).
+/// Data.SaveOperation / UndoOperation (Revoke, SetCoordinate, marks).
 /// </summary>
 public class UndoTests
 {
