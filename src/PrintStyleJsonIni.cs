@@ -28,8 +28,8 @@ namespace TELVILIA
             bool isOk = false;
             if (File.Exists(App.StrOutputSetPath))
             {
-                string personJsonString = File.ReadAllText(App.StrOutputSetPath);
-                printPageInfoJson = JsonConvert.DeserializeObject<PrintPageInfo>(personJsonString);
+                string printSettingsJson = File.ReadAllText(App.StrOutputSetPath);
+                printPageInfoJson = JsonConvert.DeserializeObject<PrintPageInfo>(printSettingsJson);
                 if (printPageInfoJson == null)
                     printPageInfoJson = new PrintPageInfo();
 
@@ -48,8 +48,8 @@ namespace TELVILIA
                         printPageInfoJson.TablePartModel.TableJC6HeadList.Add(tableHead);
                     }
                     // The custom entry is always kept last.
-                    TableHead tableHead7 = new TableHead() { HeadName = "添加自定义", TextVisible = Visibility.Collapsed };
-                    printPageInfoJson.TablePartModel.TableJC6HeadList.Add(tableHead7);
+                    TableHead customHead = new TableHead() { HeadName = "添加自定义", TextVisible = Visibility.Collapsed };
+                    printPageInfoJson.TablePartModel.TableJC6HeadList.Add(customHead);
 
                 }
                 if (printPageInfoJson.TablePartModel.TableJC5HeadList == null || printPageInfoJson.TablePartModel.TableJC5HeadList.Count <= 0)
@@ -63,8 +63,8 @@ namespace TELVILIA
                         TableHead tableHead = new TableHead() { HeadName = name, TextVisible = Visibility.Collapsed };
                         printPageInfoJson.TablePartModel.TableJC5HeadList.Add(tableHead);
                     }
-                    TableHead tableHead7 = new TableHead() { HeadName = "添加自定义", TextVisible = Visibility.Collapsed };
-                    printPageInfoJson.TablePartModel.TableJC5HeadList.Add(tableHead7);
+                    TableHead customHead = new TableHead() { HeadName = "添加自定义", TextVisible = Visibility.Collapsed };
+                    printPageInfoJson.TablePartModel.TableJC5HeadList.Add(customHead);
 
                 }
                 isOk = true;
@@ -87,8 +87,8 @@ namespace TELVILIA
                         TableHead tableHead = new TableHead() { HeadName = name, TextVisible = Visibility.Collapsed };
                         printPageInfoJson.TablePartModel.TableJC6HeadList.Add(tableHead);
                     }
-                    TableHead tableHead7 = new TableHead() { HeadName = "添加自定义", TextVisible = Visibility.Collapsed };
-                    printPageInfoJson.TablePartModel.TableJC6HeadList.Add(tableHead7);
+                    TableHead customHead = new TableHead() { HeadName = "添加自定义", TextVisible = Visibility.Collapsed };
+                    printPageInfoJson.TablePartModel.TableJC6HeadList.Add(customHead);
                     isOk = true;
                 }
                 if (printPageInfoJson.TablePartModel.TableJC5HeadList != null && printPageInfoJson.TablePartModel.TableJC5HeadList.Count <= 0)
@@ -100,8 +100,8 @@ namespace TELVILIA
                         TableHead tableHead = new TableHead() { HeadName = name, TextVisible = Visibility.Collapsed };
                         printPageInfoJson.TablePartModel.TableJC5HeadList.Add(tableHead);
                     }
-                    TableHead tableHead7 = new TableHead() { HeadName = "添加自定义", TextVisible = Visibility.Collapsed };
-                    printPageInfoJson.TablePartModel.TableJC5HeadList.Add(tableHead7);
+                    TableHead customHead = new TableHead() { HeadName = "添加自定义", TextVisible = Visibility.Collapsed };
+                    printPageInfoJson.TablePartModel.TableJC5HeadList.Add(customHead);
                     isOk = true;
                 }
             }

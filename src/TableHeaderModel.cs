@@ -505,12 +505,12 @@ namespace TELVILIA
                             rowNode.InnerText = tableModel.TableItems[i].RowIndex.ToString();
                             tableNodes.AppendChild(rowNode);
 
-                            XmlElement barLengthNode = doc.CreateElement("Col");
-                            barLengthNode.InnerText = tableModel.TableItems[i].ColIndex.ToString();
-                            tableNodes.AppendChild(barLengthNode);
-                            XmlElement colSpanNode = doc.CreateElement("IsCustom");
-                            colSpanNode.InnerText = tableModel.TableItems[i].IsCustom.ToString();
-                            tableNodes.AppendChild(colSpanNode);
+                            XmlElement colNode = doc.CreateElement("Col");
+                            colNode.InnerText = tableModel.TableItems[i].ColIndex.ToString();
+                            tableNodes.AppendChild(colNode);
+                            XmlElement isCustomNode = doc.CreateElement("IsCustom");
+                            isCustomNode.InnerText = tableModel.TableItems[i].IsCustom.ToString();
+                            tableNodes.AppendChild(isCustomNode);
                         }
                         xel.AppendChild(fileNode);
                     }
