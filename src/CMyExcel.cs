@@ -275,7 +275,7 @@ namespace TELVILIA
                     {
                         if (summaryHeader[k].ColIndex == j && summaryHeader[k].ColSpan == 1)
                         {
-                            string strProperty = summaryHeader[k].Property as string;
+                            string strProperty = summaryHeader[k].Property;
                             string strValue = ShareElement.GetPropertyValue(SummaryList[i], strProperty);
                             dataInfo.TableInfo.Add(
                                 new ParaTable()
@@ -359,7 +359,7 @@ namespace TELVILIA
                     {
                         if (detailHeader[k].ColIndex == j && detailHeader[k].ColSpan == 1)
                         {
-                            string strProperty = detailHeader[k].Property as string;
+                            string strProperty = detailHeader[k].Property;
                             string strValue = ShareElement.GetPropertyValue(DetailList[i], strProperty);          
                             // Column 0 is written only when KongZai changes from the previous row,
                             // as a merged cell spanning that level's row count. Rows with the same

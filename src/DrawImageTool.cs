@@ -38,7 +38,7 @@ namespace TELVILIA
         /// </summary>
         public static System.Windows.Media.Imaging.WriteableBitmap CreateReportWriteableBitmap(int ImgWidth, int ImgHeigth, int DPIX=96,int DPIY=96)
         {
-            System.Windows.Media.Imaging.WriteableBitmap b = new System.Windows.Media.Imaging.WriteableBitmap((int)ImgWidth, (int)ImgHeigth, DPIX, DPIY, NormalPixelFormat, null);
+            System.Windows.Media.Imaging.WriteableBitmap b = new System.Windows.Media.Imaging.WriteableBitmap(ImgWidth, ImgHeigth, DPIX, DPIY, NormalPixelFormat, null);
             // The back buffer can only be written between Lock and Unlock. The GDI+ Bitmap below
             // wraps that memory and does not copy it, so clearing it clears the WPF bitmap.
             b.Lock();
@@ -47,7 +47,7 @@ namespace TELVILIA
             // Format32bppPArgb has the same premultiplied BGRA byte layout as Pbgra32, so GDI+ and
             // WPF read the same pixels. The stride must be the WPF stride, or rows would be offset
             // from each other.
-            using (Bitmap tmpBitmap = new Bitmap((int)ImgWidth, (int)ImgHeigth, b.BackBufferStride, System.Drawing.Imaging.PixelFormat.Format32bppPArgb, b.BackBuffer))
+            using (Bitmap tmpBitmap = new Bitmap(ImgWidth, ImgHeigth, b.BackBufferStride, System.Drawing.Imaging.PixelFormat.Format32bppPArgb, b.BackBuffer))
             {
                 using (Graphics backBufferGraphics = Graphics.FromImage(tmpBitmap))
                 {
@@ -61,7 +61,7 @@ namespace TELVILIA
             }
             // Without a dirty rect, WPF does not pick up pixels written straight into the back
             // buffer.
-            b.AddDirtyRect(new System.Windows.Int32Rect(0, 0, (int)ImgWidth, (int)ImgHeigth));
+            b.AddDirtyRect(new System.Windows.Int32Rect(0, 0, ImgWidth, ImgHeigth));
             b.Unlock();
             return b;
         }
@@ -71,11 +71,11 @@ namespace TELVILIA
         /// </summary>
         public static System.Windows.Media.Imaging.WriteableBitmap CreateWriteableBitmap(int ImgWidth, int ImgHeigth, int DPIX = 120, int DPIY = 120)
         {
-            System.Windows.Media.Imaging.WriteableBitmap b = new System.Windows.Media.Imaging.WriteableBitmap((int)ImgWidth, (int)ImgHeigth, DPIX, DPIY, NormalPixelFormat, null);
+            System.Windows.Media.Imaging.WriteableBitmap b = new System.Windows.Media.Imaging.WriteableBitmap(ImgWidth, ImgHeigth, DPIX, DPIY, NormalPixelFormat, null);
             b.Lock();
             TextOptions.SetTextRenderingMode(b, TextRenderingMode.Aliased);
             TextOptions.SetTextFormattingMode(b, TextFormattingMode.Display);
-            using (Bitmap tmpBitmap = new Bitmap((int)ImgWidth, (int)ImgHeigth, b.BackBufferStride, System.Drawing.Imaging.PixelFormat.Format32bppPArgb, b.BackBuffer))
+            using (Bitmap tmpBitmap = new Bitmap(ImgWidth, ImgHeigth, b.BackBufferStride, System.Drawing.Imaging.PixelFormat.Format32bppPArgb, b.BackBuffer))
             {
                 using (Graphics backBufferGraphics = Graphics.FromImage(tmpBitmap))
                 {
@@ -102,7 +102,7 @@ namespace TELVILIA
             // picks how many decimals each label shows.
             double newShiftDepth = shiftDepth * 1.0 / 1000.0;
             int graduationCount = fullDeepCount;
-            float graduationHeight = (float)ImgHeigth * 1.0f / fullDeepCount;//刻度单元的高度
+            float graduationHeight = ImgHeigth * 1.0f / fullDeepCount;//刻度单元的高度
             float graduationHeight1 = graduationHeight;
             double newStartDepth = (double)startDepth + Realdeepcount * newShiftDepth;
             int step = 1;
@@ -193,7 +193,7 @@ namespace TELVILIA
             double graduationValue = totalvalue / graduationCount;//刻度单元量度值
             // The division width is rounded to whole pixels. For example, width 401 gives
             // (int)(100.25 + 0.5) = 100.
-            float graduationWidth = (int)((float)ImgWidth * 1.0 / graduationCount+0.5);
+            float graduationWidth = (int)(ImgWidth * 1.0 / graduationCount+0.5);
             float graduationWidth1 = graduationWidth / 5;
             double curvalue = totalvalue + interval;
             string strV = curvalue.ToString("0.00");
@@ -212,7 +212,7 @@ namespace TELVILIA
                     int step = 1;
                     System.Drawing.Brush blackBrush = System.Drawing.Brushes.Black;
                     System.Drawing.Pen blackPen = new System.Drawing.Pen(blackBrush, 1/DPIY);//厚度为1
-                    graphics.DrawLine(blackPen, new Point((int)0, ImgHeigth - 1), new Point(ImgWidth, ImgHeigth - 1));
+                    graphics.DrawLine(blackPen, new Point(0, ImgHeigth - 1), new Point(ImgWidth, ImgHeigth - 1));
                     System.Drawing.Font font = new System.Drawing.Font("SimSun", 9.0f);
                     System.Drawing.SizeF size = graphics.MeasureString(strV, font);
                     double tfigureW =(double) size.Width ;
@@ -237,7 +237,7 @@ namespace TELVILIA
                     stringFormat.Alignment = System.Drawing.StringAlignment.Near;
                     // Numbers sit 5 px above the bottom line, which clears the 5 px major ticks.
                     int tplaceY = (int)(ImgHeigth - 5 - size.Height);
-                    int tempx = (int)0;
+                    int tempx = 0;
                     float tempy = 0;
                     float tempY1 = ImgHeigth;
                     
@@ -447,7 +447,7 @@ namespace TELVILIA
         {
             double newShiftDepth = shiftDepth * 1.0 / 1000.0;
             int graduationCount = fullDeepCount;
-            float graduationHeight = (float)RulerHeigth * 1.0f / fullDeepCount;//刻度单元的高度
+            float graduationHeight = RulerHeigth * 1.0f / fullDeepCount;//刻度单元的高度
             float graduationHeight1 = graduationHeight;
             double newStartDepth = (double)startDepth + Realdeepcount * newShiftDepth;
             int step = 1;
@@ -500,7 +500,7 @@ namespace TELVILIA
         private static void DrawLeftRuler11(System.Drawing.Graphics graphics, float startDepth, float shiftDepth, float[] graduations, int graduationCount, float RulerY, int RulerWidth, int RulerHeigth)
         {
             int Count = graduationCount;
-            float graduationHeight = (float)RulerHeigth * 1.0f / graduationCount;//刻度单元的高度
+            float graduationHeight = RulerHeigth * 1.0f / graduationCount;//刻度单元的高度
             double newShiftDepth = shiftDepth * 1.0 / 1000.0;
             double nextValue = ((double)startDepth + graduationCount * newShiftDepth);
             int step = 1;
@@ -510,7 +510,7 @@ namespace TELVILIA
             string szFigure = ShareElement.ToString(nextValue, narrow);
             System.Drawing.Pen blackPen = System.Drawing.Pens.Black;
             System.Drawing.Brush blackBrush = System.Drawing.Brushes.Black;
-            graphics.DrawLine(blackPen, new PointF((float)(RulerWidth - 1), RulerY), new PointF(RulerWidth - 1, RulerHeigth + RulerY));
+            graphics.DrawLine(blackPen, new PointF(RulerWidth - 1, RulerY), new PointF(RulerWidth - 1, RulerHeigth + RulerY));
             float x = RulerWidth;
             float y = 0;//刻度的纵坐标起点
             System.Drawing.Font font = new System.Drawing.Font("SimSun", 9.0f);
@@ -559,7 +559,7 @@ namespace TELVILIA
         {
             double newShiftDepth = shiftDepth * 1.0 / 1000.0;
             int graduationCount = fullDeepCount;
-            float graduationHeight = (float)rulerHeight * 1.0f / fullDeepCount;//刻度单元的高度
+            float graduationHeight = rulerHeight * 1.0f / fullDeepCount;//刻度单元的高度
             // The measured sample is (Realdeepcount + 1) steps past zero, ignoring startDepth. It
             // affects only text size and decimals.
             double newStartDepth = newShiftDepth * Realdeepcount + newShiftDepth;
@@ -568,7 +568,7 @@ namespace TELVILIA
             string szFigure = ShareElement.ToString(newStartDepth, narrow);
             System.Drawing.Pen blackPen = System.Drawing.Pens.Black;
             System.Drawing.Brush blackBrush = System.Drawing.Brushes.Black;
-            graphics.DrawLine(blackPen, new PointF((float)(rulerWidth - 1), RulerY), new PointF(rulerWidth - 1, rulerHeight + RulerY));
+            graphics.DrawLine(blackPen, new PointF(rulerWidth - 1, RulerY), new PointF(rulerWidth - 1, rulerHeight + RulerY));
             float x = rulerWidth;
             float y = 0;//刻度的纵坐标起点
             System.Drawing.Font font = new System.Drawing.Font("SimSun", 9.0f);
@@ -611,13 +611,13 @@ namespace TELVILIA
         {
             int graduationCount = 4;//总共有4个大刻度分隔
             double graduationValue = totalvalue / graduationCount;//刻度单元量度值
-            float graduationWidth = (int)((float)rulerWidth * 1.0 / graduationCount + 0.5);
+            float graduationWidth = (int)(rulerWidth * 1.0 / graduationCount + 0.5);
             float graduationWidth1 = graduationWidth / 5;
             double curvalue = totalvalue + interval;
             string strV = curvalue.ToString("0.00");
             int step = 1;
             System.Drawing.Pen blackPen = new System.Drawing.Pen(System.Drawing.Brushes.Black, 1.0f);
-            graphics.DrawLine(blackPen, new PointF(RulerX, (float)(rulerHeight - 1)), new PointF((float)rulerWidth + RulerX, (float)(rulerHeight - 1)));
+            graphics.DrawLine(blackPen, new PointF(RulerX, rulerHeight - 1), new PointF(rulerWidth + RulerX, rulerHeight - 1));
             System.Drawing.Font font = new System.Drawing.Font("SimSun", 9.0f);
             System.Drawing.SizeF size = graphics.MeasureString(strV, font);
             // The 1.5 padding makes splitting need a wider gap than in the public DrawTopRuler.
@@ -637,7 +637,7 @@ namespace TELVILIA
             System.Drawing.StringFormat stringFormat = new System.Drawing.StringFormat();
             stringFormat.Alignment = System.Drawing.StringAlignment.Near;
             int tplaceY = (int)(rulerHeight - 5 - size.Height);
-            int tempx = (int)0;
+            int tempx = 0;
             float tempy = 0;
             float tempY1 = rulerHeight;
             for (int i = 0; i < graduationCount; i++)
@@ -673,13 +673,13 @@ namespace TELVILIA
             System.Drawing.SolidBrush SolidBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
             // x is width/2 and alignment is Center, so the title is centred on the middle of the
             // image within a band TitleHeight tall.
-            DrawImageTool.DrawMyString(graphics, szTitle, (float)(width / 2), 0f, (float)width, DrawImageTool.TitleHeight, TitleFont, SolidBrush, 1, false);
+            DrawImageTool.DrawMyString(graphics, szTitle, width / 2, 0f, width, DrawImageTool.TitleHeight, TitleFont, SolidBrush, 1, false);
             TitleFont = null;
             SolidBrush = null;
         }
         private static System.Drawing.Font GetTitleFont()
         {
-            return new System.Drawing.Font("SimSun", (float)DrawImageTool.TitleFontSize, FontStyle.Bold);
+            return new System.Drawing.Font("SimSun", DrawImageTool.TitleFontSize, FontStyle.Bold);
         }
         /// <summary>
         /// The title font size converted from points to pixels at report DPI, with 1.5 line

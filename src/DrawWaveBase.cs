@@ -350,10 +350,10 @@ namespace TELVILIA
                         memgra.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
                         memgra.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.Half;
                         ///绘制标题
-                        System.Drawing.RectangleF rectTitle = new System.Drawing.RectangleF(0, (float)(int)(nHeight * 0.05), (float)nWidth, (float)(int)heightTitle);
+                        System.Drawing.RectangleF rectTitle = new System.Drawing.RectangleF(0, (int)(nHeight * 0.05), nWidth, (int)heightTitle);
                         DrawTitle(memgra, rectTitle);
                         ///绘制坐标轴
-                        System.Drawing.RectangleF rectAxis = new System.Drawing.RectangleF(0, (float)(int)(heightTitle + nHeight * 0.05), (float)nWidth, (float)(int)(nHeight - nHeight * 0.1 - heightTitle));
+                        System.Drawing.RectangleF rectAxis = new System.Drawing.RectangleF(0, (int)(heightTitle + nHeight * 0.05), nWidth, (int)(nHeight - nHeight * 0.1 - heightTitle));
                         DrawCoordinateAxis(memgra, rectAxis);
                         DrawWaveData(memgra);
                         DrawMark(memgra);
@@ -388,10 +388,10 @@ namespace TELVILIA
                             g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
                             g.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.Half;
                             ///绘制标题
-                            System.Drawing.RectangleF rectTitle = new System.Drawing.RectangleF(0, (float)(int)(nHeight * 0.05), (float)nWidth, (float)(int)heightTitle);
+                            System.Drawing.RectangleF rectTitle = new System.Drawing.RectangleF(0, (int)(nHeight * 0.05), nWidth, (int)heightTitle);
                             DrawTitle(g, rectTitle);
                             ///绘制坐标轴
-                            System.Drawing.RectangleF rectAxis = new System.Drawing.RectangleF(0, (float)(int)(heightTitle + nHeight * 0.05), (float)nWidth, (float)(int)(nHeight - nHeight * 0.1 - heightTitle));
+                            System.Drawing.RectangleF rectAxis = new System.Drawing.RectangleF(0, (int)(heightTitle + nHeight * 0.05), nWidth, (int)(nHeight - nHeight * 0.1 - heightTitle));
                             DrawCoordinateAxis(g, rectAxis);
                             DrawWaveData(g);
                             DrawMark(g);
@@ -922,10 +922,10 @@ namespace TELVILIA
                     memgra.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
                     memgra.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.Half;
                     ///绘制标题
-                    System.Drawing.RectangleF rectTitle = new System.Drawing.RectangleF(0, (float)(int)(ClientHeigth * 0.02), nWidth, nHeight);
+                    System.Drawing.RectangleF rectTitle = new System.Drawing.RectangleF(0, (int)(ClientHeigth * 0.02), nWidth, nHeight);
                     DrawTitle(memgra, rectTitle);
                     ///绘制坐标轴
-                    System.Drawing.RectangleF rectAxis = new System.Drawing.RectangleF((float)(int)(nWidth * 0.1), (float)(int)(ClientHeigth * 0.1), (float)(int)(nWidth * 0.8), (float)(int)(nHeight - ClientHeigth * 0.2));
+                    System.Drawing.RectangleF rectAxis = new System.Drawing.RectangleF((int)(nWidth * 0.1), (int)(ClientHeigth * 0.1), (int)(nWidth * 0.8), (int)(nHeight - ClientHeigth * 0.2));
                     DrawCoordinateAxis(memgra, rectAxis);
                     DrawGrid(memgra);
                     DrawWaveData(memgra);
@@ -1752,7 +1752,7 @@ namespace TELVILIA
                             {
                                 for (int i = 0; i <= GridNums * m_scaleX; i++)
                                 {
-                                    int nScaleToValue = (int)((Math.Floor(i * 1.0 / GridNums) + Math.Log10((i % GridNums) * 10 / GridNums + 1)) * RectAxisData.Width / ((float)m_scaleX));
+                                    int nScaleToValue = (int)((Math.Floor(i * 1.0 / GridNums) + Math.Log10((i % GridNums) * 10 / GridNums + 1)) * RectAxisData.Width / m_scaleX);
                                     backBufferGraphics.DrawLine(penGrid,
                                     new System.Drawing.PointF(RectAxisData.X + nScaleToValue, RectAxisData.Y),
                                     new System.Drawing.PointF(RectAxisData.X + nScaleToValue, RectAxisData.Y + RectAxisData.Height));

@@ -180,7 +180,7 @@ namespace TELVILIA.Tools
         {
             // Black is the result when the element is missing. An unreadable color string makes
             // FromHtml throw.
-            clrValue = (System.Windows.Media.Color)System.Windows.Media.Colors.Black;
+            clrValue = System.Windows.Media.Colors.Black;
             if (!xmlRoot.HasChildNodes) return false;
             XmlNodeList nodeList = xmlRoot.GetElementsByTagName(strName);
             if (nodeList.Count > 0)

@@ -740,11 +740,11 @@ namespace TELVILIA.Views
             WavePanel wave = this.dataShow.WavePanel;
             if (this.m_proInfo.m_horizontalSpecification == HorizontalSpecification.Cycle)
             {
-                ((wave.RadioPanel.Children[0] as System.Windows.Controls.RadioButton) as System.Windows.Controls.RadioButton).IsChecked = true;
+                (wave.RadioPanel.Children[0] as System.Windows.Controls.RadioButton).IsChecked = true;
             }
             else
             {
-                ((wave.RadioPanel.Children[2] as System.Windows.Controls.RadioButton) as System.Windows.Controls.RadioButton).IsChecked = true;
+                (wave.RadioPanel.Children[2] as System.Windows.Controls.RadioButton).IsChecked = true;
             }
             // The first column does not move the chart marker; any other column selects point
             // rowSelectedIndex and forces a redraw.
