@@ -13,8 +13,7 @@ namespace TELVILIA
 			var value = Application.Current.FindResource(strKey);
 			if(null != value)
 			{
-				string strValue = value.ToString();
-				return strValue;
+				return value.ToString();
 			}
 			return "";
 		}

@@ -115,8 +115,7 @@ namespace TELVILIA {
             byte gg = _clr.G;
             // FromArgb takes (a, r, g, b), so the channels are passed in that order even though
             // the locals are read in r, b, g order.
-            System.Drawing.Color _colorNew = System.Drawing.Color.FromArgb(_clr.A, rr, gg, bb);
-            return _colorNew;
+            return System.Drawing.Color.FromArgb(_clr.A, rr, gg, bb);
         }
 
         /// <summary>
@@ -131,8 +130,7 @@ namespace TELVILIA {
             // The epoch is built by formatting Now with a fixed literal pattern and parsing it
             // back, so it always resolves to midnight 1970-01-01 in local time.
             TimeSpan ts = dt - DateTime.Parse(DateTime.Now.ToString("1970-01-01 00:00:00"));
-            long mSec = (long)ts.TotalSeconds;
-            return mSec;
+            return (long)ts.TotalSeconds;
         }
 
         public static long GetMilliSeconds(string strTime) {
@@ -141,8 +139,7 @@ namespace TELVILIA {
                 dt = DateTime.Now;
             }
             TimeSpan ts = dt - DateTime.Parse(DateTime.Now.ToString("1970-01-01 00:00:00"));
-            long mSec = (long)ts.TotalMilliseconds;
-            return mSec;
+            return (long)ts.TotalMilliseconds;
         }
 
         /// <summary>
@@ -155,8 +152,7 @@ namespace TELVILIA {
             }
             DateTime dtStart = DateTime.Parse(DateTime.Now.ToString("1970-01-01 00:00:00"));
             TimeSpan ts = TimeSpan.FromMilliseconds(MilliSecond);
-            DateTime dtReal = dtStart + ts;
-            return dtReal;
+            return dtStart + ts;
         }
 
 
@@ -323,8 +319,7 @@ namespace TELVILIA {
             formattedText.MaxTextWidth = dw;
             formattedText.Trimming = TextTrimming.WordEllipsis;
             // Truncates toward zero, so a partial final line is not counted.
-            int iCount = (int)Math.Truncate(formattedText.Extent / formattedText.Baseline);
-            return iCount;
+            return (int)Math.Truncate(formattedText.Extent / formattedText.Baseline);
         }
 
         /// <summary>
@@ -630,8 +625,7 @@ namespace TELVILIA {
         /// <returns></returns>
         public static double PixelsToPt(double dPixels) {
             // Assumes 96 pixels per inch and 72 points per inch, so 96 px is 72 pt.
-            double dpt = dPixels * 72 / 96;
-            return dpt;
+            return dPixels * 72 / 96;
         }
 
         /// <summary>
@@ -640,8 +634,7 @@ namespace TELVILIA {
         /// <param name="dPt"></param>
         /// <returns></returns>
         public static double PtToPixels(double dPt) {
-            double dpixels = dPt * 96 / 72;
-            return dpixels;
+            return dPt * 96 / 72;
         }
 
         /// <summary>
@@ -651,8 +644,7 @@ namespace TELVILIA {
         /// <returns></returns>
         public static double MillimetersToPt(double dMillimeters) {
             // 25.4 mm per inch times 72 pt per inch, so 25.4 mm is 72 pt.
-            double dPt = (dMillimeters / 25.4f) * 72;
-            return dPt;
+            return (dMillimeters / 25.4f) * 72;
         }
     }
 }
