@@ -36,7 +36,7 @@ namespace TELVILIA
         /// Creates a bitmap at report DPI (96 by default) filled with NormalBackGroundClr. It
         /// returns the bitmap unlocked, with the whole area marked dirty.
         /// </summary>
-        public static System.Windows.Media.Imaging.WriteableBitmap CreateReportWriteableBitmap(int ImgWidth, int ImgHeigth, int DPIX=96,int DPIY=96)
+        public static System.Windows.Media.Imaging.WriteableBitmap CreateReportWriteableBitmap(int ImgWidth, int ImgHeigth, int DPIX=ReportResolution,int DPIY=ReportResolution)
         {
             System.Windows.Media.Imaging.WriteableBitmap b = new System.Windows.Media.Imaging.WriteableBitmap(ImgWidth, ImgHeigth, DPIX, DPIY, NormalPixelFormat, null);
             // The back buffer can only be written between Lock and Unlock. The GDI+ Bitmap below
@@ -69,7 +69,7 @@ namespace TELVILIA
         /// Same as CreateReportWriteableBitmap, but the default DPI is 120 to match Resolution. The
         /// ruler images are built on this.
         /// </summary>
-        public static System.Windows.Media.Imaging.WriteableBitmap CreateWriteableBitmap(int ImgWidth, int ImgHeigth, int DPIX = 120, int DPIY = 120)
+        public static System.Windows.Media.Imaging.WriteableBitmap CreateWriteableBitmap(int ImgWidth, int ImgHeigth, int DPIX = Resolution, int DPIY = Resolution)
         {
             System.Windows.Media.Imaging.WriteableBitmap b = new System.Windows.Media.Imaging.WriteableBitmap(ImgWidth, ImgHeigth, DPIX, DPIY, NormalPixelFormat, null);
             b.Lock();
@@ -96,7 +96,7 @@ namespace TELVILIA
         /// millimetres, and fullDeepCount rows share the image height. Labels start at startDepth.
         /// Realdeepcount only affects the sample label used to measure text width and height.
         /// </summary>
-        public static System.Windows.Media.Imaging.WriteableBitmap DrawLeftRuler(float startDepth, float shiftDepth, int Realdeepcount, int fullDeepCount, int ImgWidth, int ImgHeigth, int DPIX = 120, int DPIY = 120)
+        public static System.Windows.Media.Imaging.WriteableBitmap DrawLeftRuler(float startDepth, float shiftDepth, int Realdeepcount, int fullDeepCount, int ImgWidth, int ImgHeigth, int DPIX = Resolution, int DPIY = Resolution)
         {
             // Turns millimetres into metres. For example, 250 becomes 0.25, and GetDecimalNum then
             // picks how many decimals each label shows.
@@ -187,7 +187,7 @@ namespace TELVILIA
         /// totalvalue and has 5 minor ticks per division. The unit and the ruler name sit on the
         /// line above the numbers. interval only widens the sample label used for measuring.
         /// </summary>
-        public static System.Windows.Media.Imaging.WriteableBitmap DrawTopRuler(double totalvalue, double interval, int ImgWidth, int ImgHeigth, string sRulerName, string sRulerUnit, int DPIX = 120, int DPIY = 120)
+        public static System.Windows.Media.Imaging.WriteableBitmap DrawTopRuler(double totalvalue, double interval, int ImgWidth, int ImgHeigth, string sRulerName, string sRulerUnit, int DPIX = Resolution, int DPIY = Resolution)
         {
             int graduationCount = 4;//总共有4个大刻度分隔
             double graduationValue = totalvalue / graduationCount;//刻度单元量度值

@@ -325,7 +325,7 @@ namespace TELVILIA
             }
             if (strPath.EndsWith("BMP", StringComparison.OrdinalIgnoreCase))
             {
-                WriteableBitmap bmp = DrawImageTool.CreateReportWriteableBitmap(nWidth, nHeight, 96, 96);
+                WriteableBitmap bmp = DrawImageTool.CreateReportWriteableBitmap(nWidth, nHeight, DrawImageTool.ReportResolution, DrawImageTool.ReportResolution);
                 if (bmp == null)
                 {
                     return;
@@ -896,7 +896,7 @@ namespace TELVILIA
             }
             // The screen bitmap is rebuilt at every refresh to match the current control size, at
             // 120 dpi.
-            _waveBitmap = DrawImageTool.CreateWriteableBitmap((int)_FactualWidth, (int)_FactualHeight, 120, 120);
+            _waveBitmap = DrawImageTool.CreateWriteableBitmap((int)_FactualWidth, (int)_FactualHeight, DrawImageTool.Resolution, DrawImageTool.Resolution);
             if (_waveBitmap == null)
             {
                 return;
@@ -2986,7 +2986,7 @@ namespace TELVILIA
             // Line widths are converted from millimetres at 96 dpi for report images and at 120
             // dpi on screen. These values match the bitmap DPI used by DrawWaveGraph and
             // DrawWaves.
-            float scale = isOutReport ? 96 : 120;
+            float scale = isOutReport ? DrawImageTool.ReportResolution : DrawImageTool.Resolution;
 
             ///加载曲线颜色和宽度
             WaveJiaColor = ShareElement.ConvertClr(App.PrintPageInfo.CurveStyleModel.ColorJiaCurve);
