@@ -167,10 +167,10 @@ namespace TELVILIA
 
 				if (testType == TestType.SelfBalance)
 				{
-					// Resets the project's self-balance defaults, then the panel takes a fresh
-					// copy so edits stay local until saved.
-					this.m_proInfo.m_ParaSetInitBalance.GetBalanceInit();
+					// The panel takes a fresh copy and resets it to the self-balance defaults, so
+					// the project keeps its values until saved.
 					this.ParaSetInitBalance = new ParaSetInitBalance(this.m_proInfo.m_ParaSetInitBalance);
+					this.ParaSetInitBalance.GetBalanceInit();
 				}
 
 				this.OldExp = this.SelectedExpType.ID;
