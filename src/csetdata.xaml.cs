@@ -636,17 +636,17 @@ namespace TELVILIA
                 bool isDatacompare = m_proInfo.m_ParaSetData.compareEqual(ParaSetData);
                 bool isExpcompare = m_proInfo.m_ParaSetExpPara.compareEqual(ParaSetExpPara);
 
+                if (!isStandardcompare || !isDatacompare || !isExpcompare)
+                {
+                    // A Set operation is recorded only when at least one of the three parameter
+                    // groups actually changed, before the copies, so it holds the earlier state.
+                    m_proInfo.m_data.SaveOperation(OperationType.Set);
+                }
+
                 //赋值
                 m_proInfo.m_ParaSetStandard.Copy(ParaSetStandard);
                 m_proInfo.m_ParaSetData.Copy(ParaSetData);
                 m_proInfo.m_ParaSetExpPara.Copy(ParaSetExpPara);
-
-                if (!isStandardcompare || !isDatacompare || !isExpcompare)
-                {
-                    // A Set operation is recorded only when at least one of the three parameter
-                    // groups actually changed.
-                    m_proInfo.m_data.SaveOperation(OperationType.Set);
-                }
             }
         }
 

@@ -207,9 +207,12 @@ namespace TELVILIA
 				}
 
 				// Compares with the project's stored type, not OldExp. A type change reinitialises
-				// standard, data, conversion and sensor settings to match.
+				// standard, data, conversion and sensor settings to match, after undo steps that
+				// hold the earlier standard, data and sensor settings.
 				if (this.m_proInfo.m_ParaSetInit.ExpType != this.SelectedExpType.ID)//试验类型变化后，其他相关参数也变化
 				{
+					this.m_proInfo.m_data.SaveOperation(OperationType.Set);
+					this.m_proInfo.m_data.SaveOperation(OperationType.Sensor);
 					this.ParaSetInit.ExpType = this.SelectedExpType.ID;
 					this.m_proInfo.m_TestType = this.m_proInfo.m_ParaSetInit.GetTestType(this.SelectedExpType.ID);
 					this.m_proInfo.m_ParaSetStandard.GetStandardInit(this.SelectedExpType.ID);

@@ -374,11 +374,11 @@ namespace TELVILIA
                 // Compares the old and new digit settings as 0/1, so only a change records a Set
                 // operation. For example, WeiShu 2 with CkDot checked compares 0 with 1.
                 int iWeiShu = M_proInfo.m_ParaSetData.WeiShu == 2 ? 0 : 1;
-                M_proInfo.m_ParaSetData.WeiShu = this.CkDot ? 3 : 2;
                 if (iWeiShu != (this.CkDot ? 1 : 0))
                 {
                     M_proInfo.m_data.SaveOperation(OperationType.Set);
                 }
+                M_proInfo.m_ParaSetData.WeiShu = this.CkDot ? 3 : 2;
                 // SaveOperation runs before Copy, so it still sees m_ParaSetSensor holding the
                 // previous values. Substitution runs only inside this branch.
                 if (!M_proInfo.m_ParaSetSensor.compareEqual(this.ParaSetSensor))
