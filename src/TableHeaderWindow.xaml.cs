@@ -308,7 +308,10 @@ namespace TELVILIA
             // Only the shared-header flag and the font settings are applied here. Format and
             // border choices were already written to XML by their own handlers.
             App.PrintPageInfo.TableHeaderModel.IsStayTheSame = (bool)ckStaySame.IsChecked;
-            App.PrintPageInfo.TableHeaderModel.Headfont = cmbFontType.SelectedItem.ToString();
+            if (cmbFontType.SelectedItem != null)
+            {
+                App.PrintPageInfo.TableHeaderModel.Headfont = cmbFontType.SelectedItem.ToString();
+            }
             // The selected item is a boxed float from the size list, so the conversion keeps
             // values like 10.5 exactly.
             App.PrintPageInfo.TableHeaderModel.HeadFontHeight = Convert.ToSingle(cmbFontsize.SelectedItem);

@@ -168,12 +168,18 @@ namespace TELVILIA
             if (flag)
             {
                 App.PrintPageInfo.TitleAndCoordinateModel.TitleColor = (System.Windows.Media.Color)this.cmbTitleColor.SelectedColor;
-                App.PrintPageInfo.TitleAndCoordinateModel.TitleFontType = this.cmbTitleFontType.SelectedItem.ToString();
+                if (this.cmbTitleFontType.SelectedItem != null)
+                {
+                    App.PrintPageInfo.TitleAndCoordinateModel.TitleFontType = this.cmbTitleFontType.SelectedItem.ToString();
+                }
                 // Font sizes and grid density are stored as whole numbers. The spinners only add
                 // or remove whole steps, so their text stays an integer.
                 App.PrintPageInfo.TitleAndCoordinateModel.TitleHeight = Convert.ToInt32(txtTitleHeight.Text);
                 App.PrintPageInfo.TitleAndCoordinateModel.ScaleColor = (System.Windows.Media.Color)this.cmbScaleColor.SelectedColor;
-                App.PrintPageInfo.TitleAndCoordinateModel.ScaleFontType = this.cmbScaleFontType.SelectedItem.ToString();
+                if (this.cmbScaleFontType.SelectedItem != null)
+                {
+                    App.PrintPageInfo.TitleAndCoordinateModel.ScaleFontType = this.cmbScaleFontType.SelectedItem.ToString();
+                }
                 App.PrintPageInfo.TitleAndCoordinateModel.ScaleFontHeight = Convert.ToInt32(txtScaleFontHeight.Text);
                 App.PrintPageInfo.TitleAndCoordinateModel.ScaleLineColor = (System.Windows.Media.Color)this.cmbScaleLineColor.SelectedColor;
                 App.PrintPageInfo.TitleAndCoordinateModel.ScaleLineWidth = Convert.ToSingle(txtScaleLineWidth.Text);

@@ -78,8 +78,7 @@ namespace TELVILIA
         }
 
         /// <summary>
-        /// Saves only after both numbers parse. SelectedItem.ToString() throws if no font is
-        /// selected.
+        /// Saves only after both numbers parse. With no font selected the stored font is kept.
         /// </summary>
         public bool Submit()
         {
@@ -87,7 +86,10 @@ namespace TELVILIA
             if (flag)
             {
                 App.PrintPageInfo.MarkAndBackgroundModel.MarkFontColor = cmbMarkColor.SelectedColor.Value;
-                App.PrintPageInfo.MarkAndBackgroundModel.MarkFontType = cmbMarkFontType.SelectedItem.ToString();
+                if (cmbMarkFontType.SelectedItem != null)
+                {
+                    App.PrintPageInfo.MarkAndBackgroundModel.MarkFontType = cmbMarkFontType.SelectedItem.ToString();
+                }
                 App.PrintPageInfo.MarkAndBackgroundModel.MarkFontHeight = Convert.ToInt32(txtMarkFontHeight.Text);
                 App.PrintPageInfo.MarkAndBackgroundModel.MarkSign = cmbMarkSign.SelectedIndex;
                 App.PrintPageInfo.MarkAndBackgroundModel.MarkLineColor = cmbMarkLineColor.SelectedColor.Value;
