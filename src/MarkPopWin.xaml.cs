@@ -376,26 +376,14 @@ namespace TELVILIA
 
                 if (TxtRatio > ratioMin && TxtRatio < ratioMax)
                 {
-                    // Scans whole-number loads from x_i up to x_{i+1} and takes the first whose
-                    // interpolated y/j is within 0.0001, so a load found here is a whole number.
-                    // With (100,2),(200,5) and ratio 0.023333, j = 148 already gives 3.44/148 ≈
-                    // 0.023243 and is taken.
-                    for (int j = Convert.ToInt32(WaveData[i].fImageX); j < WaveData[i + 1].fImageX; j++)
-                    {
-                        float ex = (WaveData[i + 1].fImageY - WaveData[i].fImageY) /
-                                   (WaveData[i + 1].fImageX - WaveData[i].fImageX);
-                        float weiyi = WaveData[i].fImageY + ex * (j - WaveData[i].fImageX);
-                        ex = weiyi / j;
-                        if (Math.Abs(ex - TxtRatio) < 0.0001f)
-                        {
-                            findRatio = true;
-                            TxtHezai = j;
-                            TxtWeiyi = weiyi;
-                            // This break leaves only the j loop. Later segments are still tested
-                            // and can overwrite the point found.
-                            break;
-                        }
-                    }
+                    // Solves y_i + ex * (x - x_i) = ratio * x on the segment. With (100,2),(200,5)
+                    // and ratio 0.023333 the load is 150 and the displacement 3.5.
+                    float ex = (WaveData[i + 1].fImageY - WaveData[i].fImageY) /
+                               (WaveData[i + 1].fImageX - WaveData[i].fImageX);
+                    findRatio = true;
+                    TxtHezai = (WaveData[i].fImageY - ex * WaveData[i].fImageX) / (TxtRatio - ex);
+                    TxtWeiyi = TxtRatio * TxtHezai;
+                    break;
                 }
             }
 
